@@ -1655,11 +1655,11 @@ public class CharacterControoler : MonoBehaviour {
 					{
 						if (this.target != null)
 						{
-							this.nextStep = CharacterControoler.MODE.MOVE;
+							this.nextStep = CharacterControoler.MODE.ATTACK;
 						}
 						else
 						{
-							this.nextStep = CharacterControoler.MODE.ATTACK;
+							this.nextStep = CharacterControoler.MODE.MOVE;
 						}
 					}
 					this.nowStats = CharacterControoler.STATS.none;

@@ -35,7 +35,7 @@ public class SrchControoler : MonoBehaviour {
 	//エフェクト処理-----------------------
 	void ShowEffect(int num)
 	{
-
+		effect.SetActive(true);
 
 		switch(num){
 		case 0:

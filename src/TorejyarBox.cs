@@ -40,6 +40,10 @@ public class TorejyarBox : MonoBehaviour
 	private void OpenTorejar ()
 	{
         gameObject.GetComponent<MeshRenderer>().material = torejyarMaterial [dropRearity + 2];
+		itemObj = (GameObject)Instantiate (getItemIcon, transform.position, getItemIcon.transform.rotation);
+		itemObj.GetComponent<DropItemMove> ().itemID = itemID;
+		itemObj.GetComponent<DropItemMove> ().dropFlg = dropFlg;
+		itemObj.GetComponent<DropItemMove> ().notDestroyFlg = notDestroyFlg;
 		if(battleView==null){
 			// Needs an object tagged GameController with a BattleView when none is assigned.
 			battleView=GameObject.FindWithTag("GameController").GetComponent<BattleView>();

@@ -297,6 +297,7 @@ public class UnitDetealWindow : MonoBehaviour {
 		itemWindow.SetActive (false);
 		ItemChoiceWindow.SetActive (false);
 		itemWindowOpenFlg = false;
+		this.gameObject.SetActive (true);
 		// The old item goes back to stock before the new one is set. Weapons (kind 6) change
 		// goldPlus by their column 1 value, taken off for the item removed and added for the item
 		// equipped.

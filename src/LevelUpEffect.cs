@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// The level-up effect on UnitLevelUPWindow's LevelUpEff object. YesButton sends it "ShowEffect";
+/// it plays, then hands over to the trainer's finishing line.
+/// </summary>
+public class LevelUpEffect : MonoBehaviour {
+
+	public TraningControoler traningControoler;
+	public float effectTime = 1f;
+
+	void ShowEffect(){
+		// Holds YesButton and NoButton off while the effect plays.
+		GlobalParam.showEffectFlg = true;
+		GetComponent<ParticleSystem> ().Play ();
+		CancelInvoke ("EndEffect");
+		Invoke ("EndEffect", effectTime);
+	}
+
+	void EndEffect(){
+		gameObject.SetActive (false);
+		traningControoler.ShowFinishText ();
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+// Stand-in for the AdMob plugin's banner component, on ADController's object: it takes the ShowBanner and
+// HideBanner messages, records them and shows nothing.
+public class GoogleMobileAdBanner : MonoBehaviour {
+	public bool shown;
+
+	void ShowBanner () {
+		shown = true;
+	}
+
+	void HideBanner () {
+		shown = false;
+	}
+}

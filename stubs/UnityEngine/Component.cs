@@ -1,0 +1,85 @@
+// Stand-in for UnityEngine.Component, Behaviour and MonoBehaviour. A component belongs to one GameObject;
+// Behaviour.enabled runs OnEnable/OnDisable at once; MonoBehaviour's Invoke, CancelInvoke and StartCoroutine
+// take method names (private ones too) and are run by the Engine in scaled time. No editor, no serialization.
+using System;
+using System.Collections;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	public class Component : Object
+	{
+		internal GameObject go;
+		// Engine state: Awake ran, Start ran, OnEnable ran (and no OnDisable since).
+		internal bool awoken, started, running;
+		internal Engine.Messages msgs;
+
+		public GameObject gameObject { get { return go; } }
+		public Transform transform { get { return go.transform; } }
+		public string tag { get { return go.tag; } set { go.tag = value; } }
+		public override string name { get { return go.name; } set { go.name = value; } }
+
+		public bool CompareTag(string t) { return go.tag == t; }
+		public T GetComponent<T>() { return go.GetComponent<T>(); }
+		public Component GetComponent(Type type) { return go.GetComponent(type); }
+		public T[] GetComponents<T>() { return go.GetComponents<T>(); }
+		public T GetComponentInChildren<T>(bool includeInactive = false) { return go.GetComponentInChildren<T>(includeInactive); }
+		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return go.GetComponentsInChildren<T>(includeInactive); }
+		public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
+		public void SendMessage(string methodName) { go.SendMessage(methodName); }
+		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
+
+		/// <summary>Whether the Engine counts it as switched on (Behaviour, Collider and Renderer override).</summary>
+		internal virtual bool IsOn { get { return true; } }
+		/// <summary>Run once when the object is first active (after the script's Awake).</summary>
+		internal virtual void EngineAwake() { }
+	}
+
+	public class Behaviour : Component
+	{
+		bool on = true;
+
+		public bool enabled
+		{
+			get { return on; }
+			set
+			{
+				if (on == value) return;
+				on = value;
+				Engine.EnabledChanged(this);
+			}
+		}
+
+		public bool isActiveAndEnabled { get { return on && go.activeInHierarchy; } }
+		internal override bool IsOn { get { return on; } }
+	}
+
+	public class MonoBehaviour : Behaviour
+	{
+		/// <summary>Calls the named method (no parameters) after time seconds of scaled time.</summary>
+		public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time); }
+		public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
+		public void CancelInvoke() { Engine.CancelInvoke(this, null); }
+		public bool IsInvoking(string methodName) { return Engine.IsInvoking(this, methodName); }
+
+		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null, false); }
+		public Coroutine StartCoroutine(string methodName, object value) { return StartCoroutine(methodName, value, true); }
+
+		Coroutine StartCoroutine(string methodName, object value, bool withValue)
+		{
+			MethodInfo m = Engine.FindMethod(GetType(), methodName, withValue ? 1 : 0, value);
+			if (m == null || !typeof(IEnumerator).IsAssignableFrom(m.ReturnType))
+			{
+				Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
+				return null;
+			}
+			IEnumerator routine = (IEnumerator)Engine.Call(this, m, withValue ? new object[] { value } : null);
+			return routine == null ? null : StartCoroutine(routine);
+		}
+
+		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
+		public void StopAllCoroutines() { Engine.StopCoroutines(this); }
+
+		public static void print(object message) { Debug.Log(message); }
+	}
+}
