@@ -485,8 +485,8 @@ public class ResultController : MonoBehaviour {
 	void GetNextEXP(){
 		// The last row of CountryData has no next level, so a fixed 100000 stands in as the
 		// target.
-		if(UnitData.CountryData.GetLength(0)-1 > PlayerPrefs.GetInt("CountryLevel")){
-			nextExp = UnitData.CountryData[PlayerPrefs.GetInt("CountryLevel")+1,0];
+		if(UnitData.CountryData.GetLength(0)-1 > PlayerPrefs.GetInt("CountryLevel")+levelUpCount){
+			nextExp = UnitData.CountryData[PlayerPrefs.GetInt("CountryLevel")+levelUpCount+1,0];
 		}else{
 			nextExp = 100000;
 		}

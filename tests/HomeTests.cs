@@ -95,10 +95,11 @@ namespace Tests
 			Run("drag 100000 -100000");
 			Assert.Equal(4f, cam.position.x, 3);
 			Assert.Equal(4f, cam.position.y, 3);
-			GlobalParam.mapWindowFlg = true;
-			Run("drag -100 0");
+			// Not while a window holds the map (mapWindowFlg).
+			Run("tap Home ShowVisitUnit 5", "drag -100 0");
 			Assert.Equal(4f, cam.position.x, 3);
-			GlobalParam.mapWindowFlg = false;
+			Run("tap Home CloseSrchWindow", "wait 0.2", "drag -100 0");
+			Assert.Equal(3.5f, cam.position.x, 3);
 
 			GameObject visitor = GameObject.Find("Visitor");
 			float z = visitor.transform.position.z;

@@ -274,8 +274,9 @@ namespace Tests
 			Wait(9f);
 			Assert.Equal("S", Text("RankLabel"));
 			Assert.Equal(rc.rankColor[0], rc.rankLabel.gradientTop);
-			// Five stars: 50 points pass level 1's 30, leaving 20.
+			// Five stars: 50 points pass level 1's 30, leaving 20 of level 2's 80.
 			Assert.Equal("Lv.2", Text("LevelLabel"));
+			Assert.Equal("20/80", Text("LevelEXPLabel"));
 			Assert.Equal(1, PlayerPrefs.GetInt("CountryLevel"));
 			Assert.Equal(1, PlayerPrefs.GetInt("countryLevelUpFlg"));
 			Assert.Equal(20, PlayerPrefs.GetInt("CountryEXP"));
