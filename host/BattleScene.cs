@@ -109,7 +109,12 @@ namespace Host
 			GameObject top = Kit.Obj("BattleUI", ui);
 			Transform t = top.transform;
 
+			// The black sheet Awake shows at the start fades out (BattleControoler.HideBlackSeet is left to a binding).
 			bc.blackSeet = Kit.Sprite("BlackSeet", t, "black").gameObject;
+			TweenAlpha fadeIn = Kit.Tween<TweenAlpha>(bc.blackSeet, 1f);
+			fadeIn.from = 1f;
+			fadeIn.to = 0f;
+			fadeIn.enabled = true;
 			bc.blackSeet.SetActive(false);
 
 			UILabel sp = Kit.Label("SPLabel", t, "0");

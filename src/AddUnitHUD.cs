@@ -22,7 +22,7 @@ public class AddUnitHUD : MonoBehaviour
 			if (cachedCamera != null)
 			{
 				GameObject hudRoot = cachedCamera.gameObject;
-				UIAnchor anchor = hudRoot.GetComponentInChildren<UIAnchor>();
+				UIAnchor anchor = hudRoot.GetComponent<UIAnchor>();
 				if (anchor != null) hudRoot = anchor.gameObject;
 
 				GameObject unitHUD = Instantiate(prefab) as GameObject;

@@ -42,7 +42,8 @@ public class ShotAttacks : MonoBehaviour {
 	}
 
 	void Update () {
-		if(targetObj!=null){
+		// A homing shot follows its target while it lives, then flies on the way it was going.
+		if(targetObj!=null&&!targetObj.GetComponent<CharacterControoler>().deadFlg){
 			Vector3 toTarget=targetObj.transform.position-transform.position;
 			toTarget.y=0;
 			if(toTarget.sqrMagnitude>0.0001f){

@@ -88,6 +88,7 @@ namespace Tests
 			Assert.False(bc.resultWindow.activeSelf);
 			Run("wait 1");
 			Assert.True(bc.resultWindow.activeSelf);
+			Assert.Equal(0, Engine.ErrorCount);
 		}
 
 		// Job 2: reinforcements: stop time, pick slot 2, place it on the field for its SP cost less 8% a chain
@@ -132,6 +133,7 @@ namespace Tests
 			Assert.Equal(1f, Time.timeScale);
 			Assert.Equal("援軍", Label("CallUnitButton/Label").text);
 			Assert.False(ug.chainLabel.gameObject.activeSelf);
+			Assert.Equal(0, Engine.ErrorCount);
 		}
 
 		// Job 3: outside the mode a unit button toggles its slot's stop label, and a stopped slot never deploys.
@@ -197,6 +199,7 @@ namespace Tests
 			Assert.Contains(GetDoropItem.GetGold() + "G", Label("GetItemPlate/Text").text);
 			Run("wait 2.5");
 			Assert.Null(GameObject.Find("TorejarBox(Clone)"));
+			Assert.Equal(0, Engine.ErrorCount);
 		}
 
 		BattleView bv()
