@@ -125,7 +125,6 @@ namespace Host
 			bv.nowUnitLabel = Kit.Label("UnitNumLabel", t, "0/0");
 			ug.nowUnitLabel = bv.nowUnitLabel;
 			bv.unitNumColor = new Color[] { Color.white, Color.red };
-			ug.attackMenberLabel = Kit.Label("AttackMemberLabel", t);
 			bv.charaIcon = Kit.Sprite("EnemyGeneralIcon", t);
 			bv.charaName = Kit.Label("EnemyGeneralName", t);
 
@@ -146,9 +145,11 @@ namespace Host
 			bc.callunitButtonLavel = call.GetComponentInChildren<UILabel>();
 			bc.callUnitButtonTextJP = new string[] { "援軍", "戻る" };
 			bc.callUnitButtonTextEn = new string[] { "Call", "Back" };
-			bc.callUnitLabel = Kit.Label("CallUnitLabel", t, "Tap the field to deploy").gameObject;
+			bc.callUnitLabel = Kit.Label("CallUnitLabel", t, "出撃させる場所をタップ").gameObject;
 			bc.callUnitLabel.SetActive(false);
-			GameObject speed = Kit.Button("GameSpeedButton", t);
+			GameObject speed = Kit.Obj("GameSpeedButton", t);
+			speed.AddComponent<UISprite>();
+			speed.AddComponent<UIButton>();
 			bc.gameSpeedButtonIcon = new GameObject[] { Kit.Sprite("SpeedX1", speed.transform, "speed1").gameObject, Kit.Sprite("SpeedX18", speed.transform, "speed2").gameObject };
 			bc.gameSpeedButtonIcon[1].SetActive(false);
 			bc.buttonColor = new Color[] { Color.white, Color.gray };
@@ -220,7 +221,7 @@ namespace Host
 			bv.getItemShowPlate = plate;
 		}
 
-		// A fortress (baseFlg, HP = hits it takes) or a treasury (attackBaseFlg), both enemy-held and inactive.
+		// A fortress (baseFlg; it falls at the hit after HP, bases taking 1 a hit) or a treasury (attackBaseFlg), both enemy-held and inactive.
 		static GameObject Fortress(string name, Vector3 pos, bool treasury, int index, int hp, UnitPrefabSet set, BattleControoler bc,
 			GameObject hpPanel, GameObject[] panel, GameObject chest, Material[] castle)
 		{

@@ -136,7 +136,7 @@ public static class GetState {
 	/// </summary>
 	public static void SetUnitQuietItem(int itemID, int slot, int unitID){
 		PlayerPrefs.SetInt("UnitItem" + unitID + "_" + slot, itemID);
-		if (itemID != -1 && PlayerPrefs.GetInt("HaveItem" + itemID) > 0) {
+		if (itemID != -1 && GetItemData(itemID) > 0) {
 			SetItemData(itemID, -1);
 		}
 	}

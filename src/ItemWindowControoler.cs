@@ -31,7 +31,7 @@ public class ItemWindowControoler : MonoBehaviour {
 			Destroy (child.gameObject);
 		}
 		for (int i = 0; i < ItemData.ItemDatas.GetLength (0); i++) {
-			int num = PlayerPrefs.GetInt ("HaveItem" + i);
+			int num = GetState.GetItemData (i);
 			if (ItemData.ItemDatas [i, 2] == itemCategory && num > 0) {
 				GameObject obj = Instantiate (itemButtonPrefab) as GameObject;
 				obj.name = "ItemButton" + i;

@@ -75,6 +75,7 @@ namespace Tests
 		{
 			StartBattle();
 			Assert.Contains("GameText: READY?", Run("wait 1", "show"));
+			Assert.True(bc.soundControoler.bgm.isPlaying);
 			Assert.Contains("GameText: GO!", Run("wait 1.5", "show"));
 			Run("wait 30");
 			Assert.True(GlobalParam.nowStep == GlobalParam.STEP.BATTLE && GlobalParam.nowCost > 250);
@@ -83,6 +84,7 @@ namespace Tests
 			string end = Run("show");
 			Assert.True(end.Contains("GameText: FINISH") || end.Contains("GameText: Time Over"), end);
 			Assert.True(GlobalParam.killCount > 0 && GlobalParam.getGold > 0 && GlobalParam.baseState.Contains(1));
+			Assert.False(bc.soundControoler.bgm.isPlaying);
 			Assert.False(bc.resultWindow.activeSelf);
 			Run("wait 2.5");
 			Assert.False(bc.resultWindow.activeSelf);
@@ -174,6 +176,7 @@ namespace Tests
 		public void TreasuryDropsAChestThatOpensAndGoldChestPays()
 		{
 			StartBattle(2, 3);
+			bc.safeBaseObj[0].SetActive(true);
 			Run("wait 4");
 			CharacterControoler treasury = GameObject.Find("Treasury0").GetComponent<CharacterControoler>();
 			while (!treasury.deadFlg) treasury.SetDamage(100, null);
