@@ -37,8 +37,7 @@ namespace Host
 			bc.battleView = bv;
 			ug.battlecontrooler = bc;
 
-			GameObject soundObj = Kit.Obj("SoundController");
-			SoundController sound = Sound(soundObj);
+			SoundController sound = Kit.Sound("battle_bgm");
 			bc.soundControoler = sound;
 			bv.soundControoler = sound;
 
@@ -274,19 +273,6 @@ namespace Host
 			box.goldEff = set.GoldEff;
 			box.getItemIcon = icon;
 			return chest;
-		}
-
-		// The sound effects (SoundPlay numbers up to 21) and the battle music, playing from the start.
-		static SoundController Sound(GameObject go)
-		{
-			go.AddComponent<AudioSource>().playOnAwake = false;
-			SoundController sc = go.AddComponent<SoundController>();
-			sc.sounds = new AudioClip[22];
-			for (int i = 0; i < sc.sounds.Length; i++) sc.sounds[i] = new AudioClip("se" + i);
-			sc.bgm = Kit.Obj("BGM", go.transform).AddComponent<AudioSource>();
-			sc.bgm.clip = new AudioClip("battle_bgm", 120f);
-			sc.bgm.loop = true;
-			return sc;
 		}
 
 		static Material Mat(string name)

@@ -14,15 +14,7 @@ namespace Host
 			Transform ui = CommonScene.UIRoot;
 			UnitPrefabSet units = UnitPrefabs.Register();
 
-			// The sound effects (SoundPlay numbers up to 21) and the town music.
-			GameObject soundObj = Kit.Obj("SoundController");
-			soundObj.AddComponent<AudioSource>().playOnAwake = false;
-			SoundController sound = soundObj.AddComponent<SoundController>();
-			sound.sounds = new AudioClip[22];
-			for (int i = 0; i < sound.sounds.Length; i++) sound.sounds[i] = new AudioClip("se" + i);
-			sound.bgm = Kit.Obj("BGM", soundObj.transform).AddComponent<AudioSource>();
-			sound.bgm.clip = new AudioClip("home_bgm", 120f);
-			sound.bgm.loop = true;
+			SoundController sound = Kit.Sound("home_bgm");
 
 			// The town camera scrolls over the map within homeMapPos (maxX, minX, maxY, minY).
 			GameObject town = CommonScene.MainCamera.gameObject;

@@ -75,5 +75,19 @@ namespace Host
 			tween.enabled = false;
 			return tween;
 		}
+
+		/// <summary>"SoundController": the sound effects (SoundPlay numbers up to 21) and the scene's music, playing from the start.</summary>
+		public static SoundController Sound(string bgm)
+		{
+			GameObject go = Obj("SoundController");
+			go.AddComponent<AudioSource>().playOnAwake = false;
+			SoundController sc = go.AddComponent<SoundController>();
+			sc.sounds = new AudioClip[22];
+			for (int i = 0; i < sc.sounds.Length; i++) sc.sounds[i] = new AudioClip("se" + i);
+			sc.bgm = Obj("BGM", go.transform).AddComponent<AudioSource>();
+			sc.bgm.clip = new AudioClip(bgm, 120f);
+			sc.bgm.loop = true;
+			return sc;
+		}
 	}
 }

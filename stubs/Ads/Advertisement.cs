@@ -1,7 +1,7 @@
-using System;
-
 // Stand-in for the Unity Ads rewarded-video service used by UnityAdsButton. It has no video of its own: a video
 // exists only after a test's call to SetVideo, which also says how the player ends it. It never rewards by itself.
+using System;
+
 public enum ShowResult { Failed, Skipped, Finished }
 
 public class ShowOptions {

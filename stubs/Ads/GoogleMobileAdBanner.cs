@@ -1,7 +1,7 @@
-using UnityEngine;
-
 // Stand-in for the AdMob plugin's banner component, on ADController's object: it takes the ShowBanner and
 // HideBanner messages, records them and shows nothing.
+using UnityEngine;
+
 public class GoogleMobileAdBanner : MonoBehaviour {
 	public bool shown;
 

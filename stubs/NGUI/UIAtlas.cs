@@ -1,5 +1,5 @@
-// Small working replacement for NGUI's UIAtlas, written from its callers (a field type in GetItemPlate,
-// UISprite.atlas): only the type is needed. It holds no sprites.
+// Small working replacement for NGUI's UIAtlas, written from its caller (a field type in
+// GetItemPlate): only the type is needed. It holds no sprites.
 using UnityEngine;
 
 public class UIAtlas : MonoBehaviour

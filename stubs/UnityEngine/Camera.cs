@@ -52,8 +52,6 @@ namespace UnityEngine
 		{
 			get { return rect.height * Screen.height == 0f ? 1f : rect.width * Screen.width / (rect.height * Screen.height); }
 		}
-		public int pixelWidth { get { return (int)(rect.width * Screen.width); } }
-		public int pixelHeight { get { return (int)(rect.height * Screen.height); } }
 
 		float HalfHeightAt(float z)
 		{
@@ -87,7 +85,6 @@ namespace UnityEngine
 		}
 
 		public Vector3 WorldToScreenPoint(Vector3 p) { return ViewportToScreenPoint(WorldToViewportPoint(p)); }
-		public Vector3 ScreenToWorldPoint(Vector3 s) { return ViewportToWorldPoint(ScreenToViewportPoint(s)); }
 
 		public Ray ScreenPointToRay(Vector3 s)
 		{

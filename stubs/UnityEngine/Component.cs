@@ -1,7 +1,6 @@
 // Stand-in for UnityEngine.Component, Behaviour and MonoBehaviour. A component belongs to one GameObject;
 // Behaviour.enabled runs OnEnable/OnDisable at once; MonoBehaviour's Invoke, CancelInvoke and StartCoroutine
 // take method names (private ones too) and are run by the Engine in scaled time. No editor, no serialization.
-using System;
 using System.Collections;
 using System.Reflection;
 
@@ -16,18 +15,12 @@ namespace UnityEngine
 
 		public GameObject gameObject { get { return go; } }
 		public Transform transform { get { return go.transform; } }
-		public string tag { get { return go.tag; } set { go.tag = value; } }
+		public string tag { get { return go.tag; } }
 		public override string name { get { return go.name; } set { go.name = value; } }
 
-		public bool CompareTag(string t) { return go.tag == t; }
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return go.GetComponent(type); }
-		public T[] GetComponents<T>() { return go.GetComponents<T>(); }
 		public T GetComponentInChildren<T>(bool includeInactive = false) { return go.GetComponentInChildren<T>(includeInactive); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return go.GetComponentsInChildren<T>(includeInactive); }
-		public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
-		public void SendMessage(string methodName) { go.SendMessage(methodName); }
-		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
 
 		/// <summary>Whether the Engine counts it as switched on (Behaviour, Collider and Renderer override).</summary>
 		internal virtual bool IsOn { get { return true; } }
@@ -50,7 +43,6 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isActiveAndEnabled { get { return on && go.activeInHierarchy; } }
 		internal override bool IsOn { get { return on; } }
 	}
 
@@ -59,11 +51,8 @@ namespace UnityEngine
 		/// <summary>Calls the named method (no parameters) after time seconds of scaled time.</summary>
 		public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time); }
 		public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
-		public void CancelInvoke() { Engine.CancelInvoke(this, null); }
-		public bool IsInvoking(string methodName) { return Engine.IsInvoking(this, methodName); }
 
 		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null, false); }
-		public Coroutine StartCoroutine(string methodName, object value) { return StartCoroutine(methodName, value, true); }
 
 		Coroutine StartCoroutine(string methodName, object value, bool withValue)
 		{
@@ -78,8 +67,5 @@ namespace UnityEngine
 		}
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-		public void StopAllCoroutines() { Engine.StopCoroutines(this); }
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 }

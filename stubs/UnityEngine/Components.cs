@@ -1,6 +1,6 @@
 // Stand-ins for Unity's built-in components that draw, sound or animate. Here they only keep their state
 // for the scripts, host and tests to read: Renderer (enabled, material), MeshRenderer, SkinnedMeshRenderer,
-// Light (intensity, color), AudioSource (clip, isPlaying, last one-shot), Animator (current state name),
+// Light (intensity), AudioSource (clip, isPlaying, last one-shot), Animator (current state name),
 // Animation (last clip played, isPlaying), ParticleSystem (isPlaying, maxParticles). Nothing is drawn,
 // heard or animated; clips never end by themselves.
 namespace UnityEngine
@@ -9,10 +9,9 @@ namespace UnityEngine
 	{
 		bool on = true;
 
-		public bool enabled { get { return on; } set { on = value; } }
+		public bool enabled { get { return on; } }
 		internal override bool IsOn { get { return on; } }
 		public Material material;
-		public Material sharedMaterial { get { return material; } set { material = value; } }
 	}
 
 	public class MeshRenderer : Renderer { }
@@ -22,16 +21,13 @@ namespace UnityEngine
 	public sealed class Light : Behaviour
 	{
 		public float intensity = 1f;
-		public Color color = Color.white;
 	}
 
 	public sealed class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1f;
 		public bool loop;
 		public bool playOnAwake = true;
-		public bool mute;
 
 		/// <summary>True from Play until Stop (sounds never end here).</summary>
 		public bool isPlaying { get; private set; }
@@ -40,17 +36,13 @@ namespace UnityEngine
 
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
-		public void Pause() { isPlaying = false; }
 		public void PlayOneShot(AudioClip shot) { LastOneShot = shot; }
-		public void PlayOneShot(AudioClip shot, float volumeScale) { LastOneShot = shot; }
 
 		internal override void EngineAwake() { if (playOnAwake && clip != null) isPlaying = true; }
 	}
 
 	public class Animator : Behaviour
 	{
-		public float speed = 1f;
-
 		/// <summary>The state last asked by Play or PlayInFixedTime (stand-in only), null before.</summary>
 		public string CurrentState { get; private set; }
 
@@ -64,24 +56,18 @@ namespace UnityEngine
 		public string LastClip { get; private set; }
 		public bool isPlaying { get; private set; }
 
-		public bool Play() { isPlaying = true; return true; }
 		public bool Play(string animation) { LastClip = animation; isPlaying = true; return true; }
 		public void Stop() { isPlaying = false; }
-		public bool IsPlaying(string name) { return isPlaying && LastClip == name; }
 	}
 
 	public sealed class ParticleSystem : Component
 	{
 		public bool playOnAwake = true;
-		public bool loop = true;
 		public int maxParticles = 1000;
 
 		public bool isPlaying { get; private set; }
-		public bool isStopped { get { return !isPlaying; } }
 
 		public void Play() { isPlaying = true; }
-		public void Play(bool withChildren) { Each(withChildren, true); }
-		public void Stop() { isPlaying = false; }
 		public void Stop(bool withChildren) { Each(withChildren, false); }
 
 		void Each(bool withChildren, bool play)

@@ -352,11 +352,6 @@ namespace UnityEngine
 			invokes.RemoveAll(it => it.gone);
 		}
 
-		internal static bool IsInvoking(MonoBehaviour mb, string name)
-		{
-			return invokes.Any(it => !it.gone && it.mb == (object)mb && it.method.Name == name);
-		}
-
 		static void RunInvokes()
 		{
 			List<InvokeItem> due = invokes.Where(it => !it.gone && now >= it.due - Eps).OrderBy(it => it.due).ThenBy(it => it.seq).ToList();

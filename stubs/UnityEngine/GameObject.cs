@@ -17,8 +17,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -62,8 +60,6 @@ namespace UnityEngine
 		/// <summary>Sets the flag without running messages (Instantiate sets up clones first).</summary>
 		internal void SetActiveQuiet(bool value) { active = value; }
 
-		public bool CompareTag(string t) { return tag == t; }
-
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
 		public Component AddComponent(Type type)
@@ -80,12 +76,6 @@ namespace UnityEngine
 		{
 			foreach (Component c in components) if (c is T && !c.destroyed) return (T)(object)c;
 			return default(T);
-		}
-
-		public Component GetComponent(Type type)
-		{
-			foreach (Component c in components) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
-			return null;
 		}
 
 		public T[] GetComponents<T>()
@@ -127,16 +117,6 @@ namespace UnityEngine
 			if (!includeInactive && !t.go.activeSelf) return;
 			list.AddRange(t.go.GetComponents<T>());
 			foreach (Transform child in t.children) CollectInChildren(child, includeInactive, list);
-		}
-
-		public T GetComponentInParent<T>()
-		{
-			for (Transform t = tf; t != null; t = t.parentTf)
-			{
-				T found = t.go.GetComponent<T>();
-				if (found != null) return found;
-			}
-			return default(T);
 		}
 
 		public void SendMessage(string methodName) { Send(methodName, false, null); }
@@ -185,13 +165,6 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in Engine.Objects) if (go.tag == tag && go.activeInHierarchy) return go;
 			return null;
-		}
-
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			List<GameObject> list = new List<GameObject>();
-			foreach (GameObject go in Engine.Objects) if (go.tag == tag && go.activeInHierarchy) list.Add(go);
-			return list.ToArray();
 		}
 	}
 }

@@ -2,7 +2,6 @@
 // (==, !=, Equals and the implicit bool), as in Unity. Destroy takes effect at the end of the frame (after the
 // delay, in scaled time); Instantiate deep-copies a GameObject tree (see Engine.Clone). No serialization, no assets.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -15,8 +14,6 @@ namespace UnityEngine
 
 		public virtual string name { get { return objName; } set { objName = value ?? ""; } }
 
-		public int GetInstanceID() { return id; }
-
 		static bool IsNull(Object o) { return (object)o == null || o.destroyed; }
 
 		public static bool operator ==(Object a, Object b)
@@ -26,7 +23,6 @@ namespace UnityEngine
 			return ReferenceEquals(a, b);
 		}
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
-		public static implicit operator bool(Object o) { return !IsNull(o); }
 
 		public override bool Equals(object o)
 		{
@@ -39,7 +35,6 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj) { Engine.Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
-		public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj, true); }
 
 		public static T Instantiate<T>(T original) where T : Object
 		{
@@ -48,24 +43,6 @@ namespace UnityEngine
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
 			return (T)Engine.Clone(original, position, rotation);
-		}
-
-		/// <summary>Components of type T on active objects, as Unity (prefabs are not searched).</summary>
-		public static T[] FindObjectsOfType<T>() where T : Object
-		{
-			List<T> found = new List<T>();
-			foreach (GameObject go in Engine.Objects)
-			{
-				if (!go.activeInHierarchy) continue;
-				if (go is T) found.Add(go as T);
-				foreach (Component c in go.components) if (c is T) found.Add(c as T);
-			}
-			return found.ToArray();
-		}
-		public static T FindObjectOfType<T>() where T : Object
-		{
-			T[] all = FindObjectsOfType<T>();
-			return all.Length > 0 ? all[0] : null;
 		}
 	}
 

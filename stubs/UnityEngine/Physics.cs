@@ -1,4 +1,4 @@
-// Stand-in for Unity's physics as the scripts use it: Collider (own enabled flag, isTrigger), BoxCollider
+// Stand-in for Unity's physics as the scripts use it: Collider (own enabled flag), BoxCollider
 // (center, size) and SphereCollider (center, radius) placed in world space through their Transform
 // (a box becomes the axis-aligned box around it; a sphere's radius takes the largest scale), Rigidbody as a
 // marker, trigger events, Physics.Raycast, RaycastHit and LayerMask with a fixed layer table.
@@ -6,7 +6,7 @@
 // did not last frame (a collider switched on or created while overlapping counts as beginning) send
 // OnTriggerEnter(other) to the scripts (enabled or not, as Unity) of each collider's own GameObject and, if
 // different, of its nearest ancestor-or-self holding a Rigidbody. Two colliders on the same GameObject or
-// under the same Rigidbody never meet. isTrigger and kinematic flags are not looked at.
+// under the same Rigidbody never meet.
 // No forces, gravity, collisions, OnTriggerStay/Exit or contact points.
 using System;
 using System.Collections.Generic;
@@ -15,15 +15,11 @@ namespace UnityEngine
 {
 	public class Rigidbody : Component
 	{
-		public bool isKinematic;
-		public bool useGravity = true;
-		public Vector3 velocity;
 	}
 
 	public class Collider : Component
 	{
 		bool on = true;
-		public bool isTrigger;
 
 		public bool enabled { get { return on; } set { on = value; } }
 		internal override bool IsOn { get { return on; } }
@@ -86,13 +82,10 @@ namespace UnityEngine
 		public Vector3 point { get; internal set; }
 		public float distance { get; internal set; }
 		public Collider collider { get; internal set; }
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}
 
 	public static class Physics
 	{
-		public const int DefaultRaycastLayers = ~(1 << 2);
-
 		static HashSet<long> touching = new HashSet<long>();
 
 		internal static void Clear() { touching.Clear(); }
@@ -179,16 +172,6 @@ namespace UnityEngine
 				if (!c.destroyed && c.msgs != null && c.msgs.OnTriggerEnter != null) Engine.Call(c, c.msgs.OnTriggerEnter, new object[] { other });
 		}
 
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo)
-		{
-			return Raycast(ray, out hitInfo, float.PositiveInfinity, DefaultRaycastLayers);
-		}
-
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
-		{
-			return Raycast(ray, out hitInfo, maxDistance, DefaultRaycastLayers);
-		}
-
 		/// <summary>The nearest enabled collider on the mask's layers the ray enters within maxDistance
 		/// (a ray starting inside a collider does not hit it, as Unity).</summary>
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
@@ -248,8 +231,6 @@ namespace UnityEngine
 
 		int mask;
 
-		public int value { get { return mask; } set { mask = value; } }
-
 		public static implicit operator int(LayerMask m) { return m.mask; }
 		public static implicit operator LayerMask(int v) { return new LayerMask { mask = v }; }
 
@@ -261,12 +242,5 @@ namespace UnityEngine
 		}
 
 		public static string LayerToName(int layer) { return layer >= 0 && layer < 32 ? names[layer] : ""; }
-
-		public static int GetMask(params string[] layerNames)
-		{
-			int m = 0;
-			foreach (string n in layerNames) { int l = NameToLayer(n); if (l >= 0) m |= 1 << l; }
-			return m;
-		}
 	}
 }

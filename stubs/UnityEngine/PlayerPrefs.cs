@@ -2,7 +2,7 @@
 // saves them with Load/Save (not Unity API) in a plain text file, one key a line, sorted by key:
 //   key<TAB>type<TAB>value      type: i (int), f (float, invariant culture), s (string)
 // with backslash, tab, carriage return and newline written as \\ \t \r \n in keys and values.
-// A missing file loads as empty. Save() without a file (Unity's flush) does nothing.
+// A missing file loads as empty.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -18,7 +18,6 @@ namespace UnityEngine
 		static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
-		public static void DeleteKey(string key) { values.Remove(key); }
 		public static void DeleteAll() { values.Clear(); }
 
 		public static int GetInt(string key, int defaultValue = 0)
@@ -27,22 +26,8 @@ namespace UnityEngine
 			return values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue;
 		}
 
-		public static float GetFloat(string key, float defaultValue = 0f)
-		{
-			object v;
-			return values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue;
-		}
-
-		public static string GetString(string key, string defaultValue = "")
-		{
-			object v;
-			return values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue;
-		}
-
 		public static void SetInt(string key, int value) { values[key] = value; }
-		public static void SetFloat(string key, float value) { values[key] = value; }
 		public static void SetString(string key, string value) { values[key] = value ?? ""; }
-		public static void Save() { }
 
 		/// <summary>Adds the keys of the file to the ones in memory; a missing file adds nothing.</summary>
 		public static void Load(string file)

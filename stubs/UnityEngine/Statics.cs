@@ -18,8 +18,6 @@ namespace UnityEngine
 		public static float timeScale = 1f;
 		public static float unscaledDeltaTime { get; internal set; }
 		public static float unscaledTime { get; internal set; }
-		public static float realtimeSinceStartup { get { return unscaledTime; } }
-		public static int frameCount { get { return Engine.frame; } }
 	}
 
 	public static class Random
@@ -37,7 +35,7 @@ namespace UnityEngine
 		public static float value { get { return (float)(rng.Next() / (double)(int.MaxValue - 1)); } }
 	}
 
-	public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
+	public enum TouchPhase { Moved = 1 }
 
 	public struct Touch
 	{
@@ -67,10 +65,7 @@ namespace UnityEngine
 		public static int touchCount { get { return touches.Count; } }
 		public static Touch GetTouch(int index) { return touches[index]; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
-		public static bool GetMouseButton(int button) { return button == 0 && mouseDown; }
 		public static bool GetKeyDown(KeyCode key) { return keys.Contains(key); }
-		public static bool GetKey(KeyCode key) { return keys.Contains(key); }
-		public static bool anyKeyDown { get { return keys.Count > 0 || mouseDown; } }
 
 		/// <summary>The left button goes down at the screen point for the next frame.</summary>
 		public static void SimulateMouseDown(Vector3 screenPos)
@@ -111,22 +106,17 @@ namespace UnityEngine
 			return assets.TryGetValue(path, out o) && o != null ? o : null;
 		}
 
-		public static T Load<T>(string path) where T : Object { return Load(path) as T; }
-
 		internal static void Clear() { assets.Clear(); }
 	}
 
 	public static class Debug
 	{
 		public static void Log(object message) { Console.Error.WriteLine(message); }
-		public static void Log(object message, Object context) { Console.Error.WriteLine(message); }
-		public static void LogWarning(object message) { Console.Error.WriteLine("Warning: " + message); }
 		public static void LogWarning(object message, Object context) { Console.Error.WriteLine("Warning: " + message); }
 		public static void LogError(object message) { Console.Error.WriteLine("Error: " + message); }
-		public static void LogError(object message, Object context) { Console.Error.WriteLine("Error: " + message); }
 	}
 
-	public enum SystemLanguage { English = 10, Japanese = 22, Unknown = 42 }
+	public enum SystemLanguage { English = 10, Japanese = 22 }
 
 	public static class Application
 	{
