@@ -47,7 +47,6 @@ namespace Host
 			ScorpController scorp = cam.gameObject.AddComponent<ScorpController>();
 			scorp.camera = cam.gameObject;
 			scorp.moveSpeedNormal = 0.1f;
-			scorp.homeMapPos = new float[] { 0f, 0f, 0f, 0f };
 
 			GameObject lightObj = Kit.Obj("Directional Light", null, new Vector3(0f, 10f, 0f));
 			bc.light = lightObj.AddComponent<Light>();
@@ -122,7 +121,6 @@ namespace Host
 			ug.costLavel = sp.gameObject;
 			bv.gameTimeLavel = Kit.Label("TimeLabel", t, "00");
 			bv.nowUnitLabel = Kit.Label("UnitNumLabel", t, "0/0");
-			ug.nowUnitLabel = bv.nowUnitLabel;
 			bv.unitNumColor = new Color[] { Color.white, Color.red };
 			bv.charaIcon = Kit.Sprite("EnemyGeneralIcon", t);
 			bv.charaName = Kit.Label("EnemyGeneralName", t);
@@ -137,7 +135,6 @@ namespace Host
 			bv.gametextDurationTime = new float[] { 0.5f, 0.3f };
 
 			ug.BossHPBar = new UISlider[] { Kit.Slider("PlayerGeneralHP", t), Kit.Slider("EnemyGeneralHP", t) };
-			bc.cannonBar = Kit.Slider("CannonBar", t, 0f);
 
 			// Reinforcements: the call button, its mode label, the speed button with its two icons.
 			GameObject call = Kit.Button("CallUnitButton", t);
@@ -151,7 +148,6 @@ namespace Host
 			speed.AddComponent<UIButton>();
 			bc.gameSpeedButtonIcon = new GameObject[] { Kit.Sprite("SpeedX1", speed.transform, "speed1").gameObject, Kit.Sprite("SpeedX18", speed.transform, "speed2").gameObject };
 			bc.gameSpeedButtonIcon[1].SetActive(false);
-			bc.buttonColor = new Color[] { Color.white, Color.gray };
 
 			UILabel chain = Kit.Label("ChainLabel", t);
 			TweenAlpha fade = Kit.Tween<TweenAlpha>(chain.gameObject, 1.5f);
@@ -213,7 +209,6 @@ namespace Host
 			gip.text = Kit.Label("Text", plate.transform);
 			Kit.Tween<TweenScale>(gip.text.gameObject, 0.3f).style = UITweener.Style.PingPong;
 			gip.itemIcon = Kit.Sprite("Icon", plate.transform);
-			gip.atlas = plate.AddComponent<UIAtlas>();
 			gip.newLavel = Kit.Label("New", plate.transform, "New!").gameObject;
 			gip.soundControoler = bc.soundControoler;
 			plate.SetActive(false);

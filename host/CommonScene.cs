@@ -36,16 +36,16 @@ namespace Host
 			uiCam.depth = 1;
 			uiCam.gameObject.AddComponent<UICamera>();
 
-			// A camera drawn into the part of the screen between two markers the main camera sees.
+			// A camera drawn into the part of the screen between two corner widgets of the UI (NGUI's viewport camera).
 			GameObject vp = Kit.Obj("Viewport Camera", null, new Vector3(0f, 1f, -20f));
 			Camera vpCam = vp.AddComponent<Camera>();
 			vpCam.orthographic = true;
 			vpCam.cullingMask = 1 << LayerMask.NameToLayer("Player");
 			vpCam.depth = 2;
 			UIViewport viewport = vp.AddComponent<UIViewport>();
-			viewport.sourceCamera = MainCamera;
-			viewport.topLeft = Kit.Obj("Viewport TopLeft", main.transform, new Vector3(-2f, 1f, 10f)).transform;
-			viewport.bottomRight = Kit.Obj("Viewport BottomRight", main.transform, new Vector3(2f, -1f, 10f)).transform;
+			viewport.sourceCamera = uiCam;
+			viewport.topLeft = Kit.Obj("Viewport TopLeft", UIRoot, new Vector3(-200f, 150f, 0f)).transform;
+			viewport.bottomRight = Kit.Obj("Viewport BottomRight", UIRoot, new Vector3(200f, -150f, 0f)).transform;
 
 			Cloud("Cloud 1", 6f, 9f, 20f, 0.02f);
 			Cloud("Cloud 2", 7f, 10f, 25f, 0.035f);

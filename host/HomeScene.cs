@@ -142,7 +142,7 @@ namespace Host
 			skillWindow.AddComponent<SkillDetealWindow>();
 			Kit.Label("Text", skillWindow.transform);
 			Kit.Button("CloseButton", skillWindow.transform, "Close");
-			Kit.Button("SkillButton", d, "Skill").AddComponent<SceneButton>().open = skillWindow;
+			Kit.Button("SkillButton", d, "Skill").AddComponent<SceneButton>().open = new[] { skillWindow };
 
 			// Item list for a slot, and the equip check window.
 			Transform iw = itemWindow.transform;
@@ -274,7 +274,7 @@ namespace Host
 			itemIcon.itemIconSprite = icon.AddComponent<UISprite>();
 			itemIcon.getNumLavel = Kit.Label("Num", icon.transform);
 			colection.itemIcon = icon;
-			Kit.Button("CloseButton", colection.transform, "Close");
+			HomeButton("CloseButton", colection.gameObject, "Close", null, null).hide = colection.gameObject;
 			ItemPlate plate = Window("ItemDetealWindow", ui).AddComponent<ItemPlate>();
 			plate.nameLabel = Kit.Label("Name", plate.transform);
 			plate.itemIconSprite = Kit.Sprite("Icon", plate.transform);
@@ -285,9 +285,9 @@ namespace Host
 			// The town menu: buttons whose On Click opens a window or passes a number.
 			HomeButton("FormationButton", homeButtons, "Formation", uwc.gameObject, "ShowUnitWindow", 1).hide = homeButtons;
 			SceneButton train = HomeButton("TrainingButton", homeButtons, "Training", uwc.gameObject, "OpenTraningUnitWindow");
-			train.open = traning.gameObject;
-			train.open2 = unitList;
-			HomeButton("CollectionButton", homeButtons, "Items", null, null).open = colection.gameObject;
+			// The level-up window closes itself (NoButton, the effect's end); opening training shows it again.
+			train.open = new[] { traning.gameObject, unitList, levelUp.gameObject };
+			HomeButton("CollectionButton", homeButtons, "Items", null, null).open = new[] { colection.gameObject };
 			HomeButton("HelpButton", homeButtons, "Help", help.gameObject, "ShowHelpList");
 			arrat.adButton = HomeButton("AdButton", homeButtons, "Bonus", uwc.gameObject, "ShowArrartWindow", 0).gameObject;
 			arrat.titterButton = HomeButton("TwitterButton", homeButtons, "Twitter", uwc.gameObject, "ShowArrartWindow", 1).gameObject;
@@ -382,19 +382,19 @@ namespace Host
 
 	/// <summary>
 	/// Stands for an NGUI button's On Click list in the scene file, where it opens a window or passes a number
-	/// (`tap NAME OnClick`): shows open and open2, hides hide, then sends method (with value unless int.MinValue)
+	/// (`tap NAME OnClick`): shows the open objects, hides hide, then sends method (with value unless int.MinValue)
 	/// to target.
 	/// </summary>
 	public class SceneButton : MonoBehaviour
 	{
-		public GameObject open, open2, hide, target;
+		public GameObject[] open;
+		public GameObject hide, target;
 		public string method;
 		public int value = int.MinValue;
 
 		void OnClick()
 		{
-			if (open != null) open.SetActive(true);
-			if (open2 != null) open2.SetActive(true);
+			if (open != null) foreach (GameObject go in open) go.SetActive(true);
 			if (hide != null) hide.SetActive(false);
 			if (target == null) return;
 			if (value == int.MinValue) target.SendMessage(method);

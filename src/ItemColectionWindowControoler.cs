@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Home's item collection window: when it opens it fills its grid with one ItemIcon an item (ItemData.ItemDatas
-/// rows), the item's icon for items in stock and the unknown icon for the rest; tapping an icon opens the item
-/// detail window.
+/// rows, named ItemIcon+ID), the item's icon for items in stock and the unknown icon for the rest; tapping an icon
+/// opens the item detail window.
 /// </summary>
 public class ItemColectionWindowControoler : MonoBehaviour {
 	public GameObject itemGrid;
@@ -17,6 +17,7 @@ public class ItemColectionWindowControoler : MonoBehaviour {
 			icons=new ItemIcon[count];
 			for(int i=0;i<count;i++){
 				GameObject obj=(GameObject)Instantiate(itemIcon);
+				obj.name="ItemIcon"+i;
 				obj.transform.parent=itemGrid.transform;
 				obj.transform.localScale=new Vector3(1,1,1);
 				icons[i]=obj.GetComponent<ItemIcon>();

@@ -7,14 +7,12 @@ using UnityEngine;
 public class LevelUpEffect : MonoBehaviour {
 
 	public TraningControoler traningControoler;
-	public float effectTime = 1f;
 
 	void ShowEffect(){
 		// Holds YesButton and NoButton off while the effect plays.
 		GlobalParam.showEffectFlg = true;
 		GetComponent<ParticleSystem> ().Play ();
-		CancelInvoke ("EndEffect");
-		Invoke ("EndEffect", effectTime);
+		Invoke ("EndEffect", 1f);
 	}
 
 	void EndEffect(){

@@ -2,8 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The scene's sound player. SoundPlay(n) plays sounds[n] once on this object's AudioSource and keeps n in
-/// lastPlayed; as SEControoler does, it plays only while GlobalParam.audioFlg (sound on) is set.
-/// CallBGMStop stops the music source bgm (on battle win, loss or time over).
+/// lastPlayed. CallBGMStop stops the music source bgm (on battle win, loss or time over).
 /// </summary>
 public class SoundController : MonoBehaviour {
 	public AudioClip[] sounds;
@@ -11,9 +10,6 @@ public class SoundController : MonoBehaviour {
 	public int lastPlayed = -1;
 
 	public void SoundPlay (int n) {
-		if (!GlobalParam.audioFlg) {
-			return;
-		}
 		lastPlayed = n;
 		GetComponent<AudioSource> ().PlayOneShot (sounds != null && n < sounds.Length ? sounds[n] : null);
 	}

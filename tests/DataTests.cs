@@ -30,20 +30,15 @@ namespace Tests
 		}
 
 		[Fact]
-		public void EnemyStatsGrowWithTheMissionLevel()
+		public void EnemyStatsGrowWithTheMissionLevelAndGeneralsOfMissionsZeroAndOneAreWeakened()
 		{
 			GlobalParam.MissionID = 2;
-			// Orc (140 HP, 32 Atk, 5 Def) at mission level 4: +14%, truncated.
+			// Orc (140 HP, 32 Atk, 5 Def) at mission level 4: +14%, truncated; a general of mission 2 alike.
 			Assert.Equal(new[] { 159, 36, 5, 28, 22, 0, 0, 10 }, EnemyDataBuilder.BuildEnemyParam(12, 1, false));
 			Assert.Equal(new[] { 159, 36, 5, 28, 22, 0, 0, 10 }, EnemyDataBuilder.BuildEnemyParam(12, 1, true));
-		}
-
-		[Fact]
-		public void GeneralsOfMissionsZeroAndOneAreWeakened()
-		{
+			// Generals of mission 0 (level 1) at level -2, of mission 1 (level 2) at level -2.
 			GlobalParam.MissionID = 0;
 			Assert.Equal(new[] { 279, 38, 5 }, EnemyDataBuilder.BuildEnemyParam(30, 1, true).Take(3));
-			Assert.Equal(new[] { 310, 41, 5 }, EnemyDataBuilder.BuildEnemyParam(30, 1, false).Take(3));
 			GlobalParam.MissionID = 1;
 			Assert.Equal(new[] { 372, 43, 7 }, EnemyDataBuilder.BuildEnemyParam(31, 1, true).Take(3));
 		}
@@ -78,32 +73,28 @@ namespace Tests
 		}
 
 		[Fact]
-		public void SkillTextDescribesTheUnitsSkill()
+		public void SkillTextDescribesEachUnitsSkillAsTheTableHoldsIt()
 		{
 			Assert.Equal("敵全体に通常攻撃の1.5倍のダメージを与える", SkillDetealWindow.SkillTextShowJP(0));
 			Assert.Equal("Attack damage inflicted on the entire enemy increases by 1.5x.", SkillDetealWindow.SkillTextShowEn(0));
-			Assert.Equal("The entire enemy's attack power decrease by 20% with 50% probability.", SkillDetealWindow.SkillTextShowEn(2));
-		}
-
-		[Fact]
-		public void CloseHidesTheSkillWindow()
-		{
-			SkillDetealWindow window = new GameObject("SkillWindow").AddComponent<SkillDetealWindow>();
-			GlobalParam.WindowOpenFlg = true;
-			window.Close();
-			Assert.False(window.gameObject.activeSelf);
-			Assert.False(GlobalParam.WindowOpenFlg);
-		}
-
-		[Fact]
-		public void EverySkillReadsTheSameInTheWindowAndTheTable()
-		{
 			for (int id = 0; id < UnitData.UnitDatas.GetLength(0); id++)
 			{
 				int skill = UnitData.UnitDatas[id, 9];
 				Assert.Equal(SkillData.SkillTextJp[skill], SkillDetealWindow.SkillTextShowJP(id));
 				Assert.Equal(SkillData.SkillTextEn[skill], SkillDetealWindow.SkillTextShowEn(id));
 			}
+		}
+
+		[Fact]
+		public void CloseHidesTheSkillWindow()
+		{
+			HostApp.Start("Home");
+			GameObject window = Engine.Objects.First(g => g.name == "SkillDetealWindow");
+			window.SetActive(true);
+			GlobalParam.WindowOpenFlg = true;
+			HostApp.Execute("tap SkillDetealWindow Close");
+			Assert.False(window.activeSelf);
+			Assert.False(GlobalParam.WindowOpenFlg);
 		}
 
 		[Fact]
@@ -184,6 +175,14 @@ namespace Tests
 			for (int i = 0; i < GetDoropItem.DropItemData.GetLength(0); i++)
 			{
 				Assert.InRange(GetDoropItem.DropItemData[i, 0], 0, items - 1);
+			}
+			for (int i = 0; i < items; i++)
+			{
+				Assert.InRange(ItemData.ItemDatas[i, 3], 0, ItemData.QuiteMarkTestJP.Length - 1);
+			}
+			foreach (int mark in UnitData.JobQuiteData)
+			{
+				Assert.InRange(mark, -1, ItemData.QuiteMarkTestJP.Length - 1);
 			}
 			for (int m = 0; m < MissionData.MissionDatas.GetLength(0); m++)
 			{

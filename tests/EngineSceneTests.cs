@@ -147,8 +147,8 @@ namespace Tests
 			UIViewport vp = Find<UIViewport>("Viewport Camera");
 			Camera cam = vp.GetComponent<Camera>();
 			Frames(1);
-			Vector3 tl = CommonScene.MainCamera.WorldToScreenPoint(vp.topLeft.position);
-			Vector3 br = CommonScene.MainCamera.WorldToScreenPoint(vp.bottomRight.position);
+			Vector3 tl = vp.sourceCamera.WorldToScreenPoint(vp.topLeft.position);
+			Vector3 br = vp.sourceCamera.WorldToScreenPoint(vp.bottomRight.position);
 			Rect r = cam.rect;
 			Near(new Vector3(tl.x / Screen.width, br.y / Screen.height), new Vector3(r.x, r.y));
 			Near(new Vector3(br.x / Screen.width, tl.y / Screen.height), new Vector3(r.x + r.width, r.y + r.height));

@@ -73,7 +73,7 @@ namespace Tests
 			return GameObject.Find(grid).GetComponentsInChildren<UnitPlate>().Length;
 		}
 
-		// A press on a button bound to a component that has no unique name (list plates, item icons).
+		// A press on a button bound to a component that has no unique name (list plates).
 		static void Press(Component c, string method)
 		{
 			c.gameObject.SendMessage(method);
@@ -496,10 +496,10 @@ namespace Tests
 			Assert.Equal("Zordan:\nSo now, who wants to be trained today?", Label("TraningWindow", "Text"));
 			Assert.False(GlobalParam.showEffectFlg);
 
-			StartHome(0, new[] { 3 });
+			// Training opens it again; No closes it without a level.
 			Run("tap TrainingButton OnClick", "tap LevelUpWindow WindowOpen 3", "tap LevelUpWindow NoButton");
 			Assert.False(Active("LevelUpWindow"));
-			Assert.Equal(1, PlayerPrefs.GetInt("unitLevel3"));
+			Assert.Equal(2, PlayerPrefs.GetInt("unitLevel3"));
 		}
 
 		[Fact]
@@ -508,14 +508,13 @@ namespace Tests
 			StartHome(0, new int[0]);
 			PlayerPrefs.SetInt("HaveItem2", 1);
 			Run("tap CollectionButton OnClick");
-			ItemIcon[] icons = GameObject.Find("ItemColectionWindow").GetComponentsInChildren<ItemIcon>();
-			Assert.Equal(ItemData.ItemDatas.GetLength(0), icons.Length);
-			Assert.Equal("item_" + ItemData.ItemDatas[2, 0], icons[2].itemIconSprite.spriteName);
-			Assert.Equal("help", icons[3].itemIconSprite.spriteName);
+			Assert.Equal(ItemData.ItemDatas.GetLength(0), GameObject.Find("ItemColectionWindow").GetComponentsInChildren<ItemIcon>().Length);
+			Assert.Equal("item_" + ItemData.ItemDatas[2, 0], GameObject.Find("ItemIcon2").GetComponent<UISprite>().spriteName);
+			Assert.Equal("help", GameObject.Find("ItemIcon3").GetComponent<UISprite>().spriteName);
 
-			Press(icons[3], "ShowItemPlate");
+			Run("tap ItemIcon3 ShowItemPlate");
 			Assert.False(Active("ItemDetealWindow"));
-			Press(icons[2], "ShowItemPlate");
+			Run("tap ItemIcon2 ShowItemPlate");
 			Assert.Equal(ItemData.ItemNameEn[2], Label("ItemDetealWindow", "Name"));
 			Run("tap ItemColectionWindow CloseItemDetealWindow");
 			Assert.False(Active("ItemDetealWindow") || GlobalParam.WindowOpenFlg);
