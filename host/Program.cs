@@ -124,6 +124,8 @@ namespace Host
 						Console.Error.WriteLine("no object " + name);
 						return "";
 					}
+					// A press is handled in a frame, after the Start of scripts that have not started yet.
+					Engine.RunStarts();
 					if (hasValue) go.SendMessage(w[m], value);
 					else go.SendMessage(w[m]);
 					Engine.Frame();

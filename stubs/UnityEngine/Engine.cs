@@ -282,15 +282,7 @@ namespace UnityEngine
 			Time.unscaledTime += FrameStep;
 			now += Time.deltaTime;
 
-			for (int i = 0; i < scripts.Count; i++)
-			{
-				MonoBehaviour s = scripts[i];
-				if (s.started || !s.running || s.destroyed) continue;
-				s.started = true;
-				if (s.msgs.Start == null) continue;
-				IEnumerator routine = Call(s, s.msgs.Start) as IEnumerator;
-				if (routine != null) StartCoroutine(s, routine);
-			}
+			RunStarts();
 			RunScripts(m => m.Update);
 			RunCoroutines();
 			RunInvokes();
@@ -307,6 +299,21 @@ namespace UnityEngine
 				DestroyAll(true);
 				if (LevelLoader != null) LevelLoader(level);
 				else Application.loadedLevelName = level;
+			}
+		}
+
+		/// <summary>The Start phase of a frame: Start for every running script not started yet. Input (the host's
+		/// button press) is handled after it, as NGUI handles a press in Update.</summary>
+		public static void RunStarts()
+		{
+			for (int i = 0; i < scripts.Count; i++)
+			{
+				MonoBehaviour s = scripts[i];
+				if (s.started || !s.running || s.destroyed) continue;
+				s.started = true;
+				if (s.msgs.Start == null) continue;
+				IEnumerator routine = Call(s, s.msgs.Start) as IEnumerator;
+				if (routine != null) StartCoroutine(s, routine);
 			}
 		}
 
