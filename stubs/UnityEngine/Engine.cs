@@ -246,7 +246,6 @@ namespace UnityEngine
 			frame = 0;
 			Time.timeScale = 1f;
 			Time.deltaTime = 0f;
-			Time.unscaledTime = 0f;
 			Camera.current = null;
 			ErrorCount = 0;
 			Application.LastOpenedURL = null;
@@ -278,8 +277,6 @@ namespace UnityEngine
 		{
 			frame++;
 			Time.deltaTime = FrameStep * Time.timeScale;
-			Time.unscaledDeltaTime = FrameStep;
-			Time.unscaledTime += FrameStep;
 			now += Time.deltaTime;
 
 			RunStarts();

@@ -16,8 +16,6 @@ namespace UnityEngine
 		public static float time { get { return (float)Engine.now; } }
 		public static float deltaTime { get; internal set; }
 		public static float timeScale = 1f;
-		public static float unscaledDeltaTime { get; internal set; }
-		public static float unscaledTime { get; internal set; }
 	}
 
 	public static class Random
