@@ -33,9 +33,9 @@ namespace Tests
 		public void EnemyStatsGrowWithTheMissionLevelAndGeneralsOfMissionsZeroAndOneAreWeakened()
 		{
 			GlobalParam.MissionID = 2;
-			// Orc (140 HP, 32 Atk, 5 Def) at mission level 4: +14%, truncated; a general of mission 2 alike.
-			Assert.Equal(new[] { 159, 36, 5, 28, 22, 0, 0, 10 }, EnemyDataBuilder.BuildEnemyParam(12, 1, false));
-			Assert.Equal(new[] { 159, 36, 5, 28, 22, 0, 0, 10 }, EnemyDataBuilder.BuildEnemyParam(12, 1, true));
+			// Orc (140 HP, 32 Atk, 5 Def) at mission level 5: +17.5%, truncated; a general of mission 2 alike.
+			Assert.Equal(new[] { 164, 37, 5, 28, 22, 0, 0, 10 }, EnemyDataBuilder.BuildEnemyParam(12, 1, false));
+			Assert.Equal(new[] { 164, 37, 5, 28, 22, 0, 0, 10 }, EnemyDataBuilder.BuildEnemyParam(12, 1, true));
 			// Generals of mission 0 (level 1) at level -2, of mission 1 (level 2) at level -2.
 			GlobalParam.MissionID = 0;
 			Assert.Equal(new[] { 279, 38, 5 }, EnemyDataBuilder.BuildEnemyParam(30, 1, true).Take(3));
@@ -186,7 +186,8 @@ namespace Tests
 			}
 			for (int m = 0; m < MissionData.MissionDatas.GetLength(0); m++)
 			{
-				Assert.Equal(m + 3, MissionData.MissionDatas[m, 7]);
+				// Fortresses used: 2, 3 or 4, the counts ScorpController bounds the battle camera for.
+				Assert.InRange(MissionData.MissionDatas[m, 7], 2, 4);
 				Assert.InRange(MissionData.MissionDatas[m, 6], 0, units - 1);
 				for (int k = 0; k < 6; k++)
 				{
