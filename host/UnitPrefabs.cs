@@ -57,6 +57,8 @@ namespace Host
 			set.SkillText = Kit.Prefab("SkillText");
 			set.SkillText.AddComponent<UILabel>().fontSize = 20;
 			set.SkillText.AddComponent<UnitHUD>();
+			// HUDs are on the UI layer: UnitHUD places them through the camera that draws it.
+			foreach (GameObject hud in new[] { set.HPBarPlayer, set.HPBarEnemy, set.NumberText, set.SkillText }) hud.layer = LayerMask.NameToLayer("UI");
 			set.SpornEff = Effect("SpornEff");
 			set.HitEff = Effect("HitEff");
 			set.BuffEff = Effect("BuffEff");

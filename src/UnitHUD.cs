@@ -1,10 +1,11 @@
 using UnityEngine;
 
 /// <summary>
-/// Keeps a HUD object (HP bar, floating number or skill name) over the unit it belongs to. In the game the
-/// HUD lives under the UI camera and NGUI projects the unit's position onto it; here the HUD is simply
-/// placed in world space at the target's position plus an upward offset, every frame after the units
-/// have moved (LateUpdate). moveType adds a small motion that grows with the time since the HUD appeared:
+/// Keeps a HUD object (HP bar, floating number or skill name) over the unit it belongs to. The HUD lives
+/// under the UI camera: every frame after the units have moved (LateUpdate), the target's position plus an
+/// upward offset is taken through the main camera's viewport onto the camera that draws the HUD's layer,
+/// so a unit on screen has its HUD on screen over it. moveType adds a small motion to the offset that grows
+/// with the time since the HUD appeared:
 /// 0 none (HP bar), 1 damage rises, 2 critical or buff up rises faster, 3 miss, debuff or status sinks,
 /// 6 gold or item rises slowly from higher up, 8 skill name drifts up from higher still.
 /// </summary>
@@ -24,6 +25,7 @@ public class UnitHUD : MonoBehaviour {
 	private float age;
 	private Vector3 lastPos;
 	private bool placed;
+	private Camera uiCamera;
 
 	void LateUpdate () {
 		// After the unit is destroyed the HUD stays where the unit last was (its text keeps moving);
@@ -52,7 +54,12 @@ public class UnitHUD : MonoBehaviour {
 			break;
 		}
 		if (placed) {
-			transform.position = lastPos + Vector3.up * (height + rise);
+			if (uiCamera == null) {
+				uiCamera = UICamera.FindCameraForLayer (gameObject.layer).GetComponent<Camera> ();
+			}
+			Vector3 pos = Camera.main.WorldToViewportPoint (lastPos + Vector3.up * (height + rise));
+			pos.z = 0f;
+			transform.position = uiCamera.ViewportToWorldPoint (pos);
 		}
 		// Floating texts whose callers set no removal of their own (buffs, debuffs, statuses) go after
 		// textLife seconds, so they do not pile up over the unit.

@@ -254,8 +254,12 @@ namespace Tests
 			Assert.Equal(t[3].color[2], l[3].color);
 			Assert.Equal(35, l[1].fontSize);
 			Run("wait 0.1");
-			Assert.Equal(henry.transform.position.x, t[1].transform.position.x, 3);
-			Assert.True(t[1].transform.position.y > henry.transform.position.y);
+			// Over the unit on screen: its point through the main camera, onto the UI camera.
+			Vector3 unit = Camera.main.WorldToViewportPoint(henry.transform.position);
+			Vector3 text = GameObject.Find("UI Camera").GetComponent<Camera>().WorldToViewportPoint(t[1].transform.position);
+			Assert.InRange(unit.x, 0f, 1f);
+			Assert.Equal(unit.x, text.x, 1);
+			Assert.InRange(text.y, unit.y + 0.01f, 1f);
 			Run("wait 0.8");
 			Assert.True(t[0] == null && t[3] != null);
 			Run("wait 0.4");
@@ -285,10 +289,10 @@ namespace Tests
 		{
 			StartBattle();
 			GameObject unit = Kit.Obj("Unit");
-			unit.AddComponent<AddUnitHUD>().prefab = ug.numberText;
+			unit.AddComponent<AddUnitHUD>().prefab = Kit.Prefab("HUD");
 			Run("wait 0.1");
 			Assert.Null(unit.GetComponent<AddUnitHUD>());
-			Assert.Null(GameObject.Find("NumberText(Clone)"));
+			Assert.Null(GameObject.Find("HUD(Clone)"));
 		}
 
 		// Issue 4: the item banner's in-animation, out-animation after 2 s, hidden 0.5 s later; a second banner restarts it.
