@@ -392,9 +392,9 @@ public class ResultController : MonoBehaviour {
 			CancelInvoke("HideLevelUP");
 			Invoke("HideLevelUP",1.0f);
 			levelUpCount++;
-			// Shows the level after one level-up relative to the saved level. The saved level only
-			// changes in SaveDatas.
-			levelLavel.text = "Lv."+(PlayerPrefs.GetInt("CountryLevel")+2);
+			// Shows the level after every level-up counted so far, as GetNextEXP does. The saved
+			// level only changes in SaveDatas.
+			levelLavel.text = "Lv."+(PlayerPrefs.GetInt("CountryLevel")+1+levelUpCount);
 			GetNextEXP();
 		}
 		// Next EXP

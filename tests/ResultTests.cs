@@ -263,6 +263,7 @@ namespace Tests
 		public void FullScoreIsRankSAndItsStarsLevelTheCountryUp()
 		{
 			StartBattle(11);
+			PlayerPrefs.SetInt("CountryEXP", 100);
 			Wait(5f);
 			Kill(General(false));
 			Engine.Frame();
@@ -274,12 +275,12 @@ namespace Tests
 			Wait(9f);
 			Assert.Equal("S", Text("RankLabel"));
 			Assert.Equal(rc.rankColor[0], rc.rankLabel.gradientTop);
-			// Five stars: 50 points pass level 1's 30, leaving 20 of level 2's 80.
-			Assert.Equal("Lv.2", Text("LevelLabel"));
-			Assert.Equal("20/80", Text("LevelEXPLabel"));
-			Assert.Equal(1, PlayerPrefs.GetInt("CountryLevel"));
+			// Five stars: 100 + 50 points pass level 1's 30 and level 2's 80, leaving 40 of level 3's 150.
+			Assert.Equal("Lv.3", Text("LevelLabel"));
+			Assert.Equal("40/150", Text("LevelEXPLabel"));
+			Assert.Equal(2, PlayerPrefs.GetInt("CountryLevel"));
 			Assert.Equal(1, PlayerPrefs.GetInt("countryLevelUpFlg"));
-			Assert.Equal(20, PlayerPrefs.GetInt("CountryEXP"));
+			Assert.Equal(40, PlayerPrefs.GetInt("CountryEXP"));
 		}
 
 		[Fact]
