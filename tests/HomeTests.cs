@@ -232,7 +232,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void TwitterBonus_CloseHidesItsButtonAndSavesFlag()
+		public void TwitterBonus_CloseHidesItsButtonAndSavesFlag_HiddenAfterRestart()
 		{
 			StartHome(0, new int[0]);
 			Run("tap TwitterButton OnClick");
@@ -241,6 +241,11 @@ namespace Tests
 			Assert.False(Active("TwitterButton") || Active("ArratWindow"));
 			Assert.True(Active("AdButton"));
 			Assert.Equal(1, PlayerPrefs.GetInt("TwitterButton"));
+			// The flag is read back at the next start: the bonus is offered once.
+			HostApp.Start("Home");
+			Run("wait 0.1");
+			Assert.False(Active("TwitterButton"));
+			Assert.True(Active("AdButton"));
 		}
 
 		[Fact]
