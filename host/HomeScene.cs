@@ -79,6 +79,14 @@ namespace Host
 			srch.menuButton = homeButtons;
 			srch.backSeet = Window("SrchBackSeet", ui);
 			srch.backSeet.AddComponent<UISprite>();
+			HomeButton("HireButton", srch.backSeet, "Hire", homeObj, "GoldPayDo");
+			// Tapping the visitor opens the hire screen that CloseSrchWindow closes again.
+			SceneButton visit = soldiers[0].AddComponent<SceneButton>();
+			visit.open = new[] { srch.backSeet };
+			visit.hide = new[] { soldiers[0], unitIconPanel };
+			visit.target = homeObj;
+			visit.method = "ShowVisitUnit";
+			visit.value = soldiers[0].GetComponent<CharacterControoler>().unitID;
 			home.charaPrefab = soldiers;
 			home.arratWindow = arrat.gameObject;
 
@@ -140,8 +148,7 @@ namespace Host
 			deteal.unitWndowControoler = uwc;
 			GameObject skillWindow = Window("SkillDetealWindow", ui);
 			skillWindow.AddComponent<SkillDetealWindow>();
-			Kit.Label("Text", skillWindow.transform);
-			Kit.Button("CloseButton", skillWindow.transform, "Close");
+			HomeButton("CloseButton", skillWindow, "Close", skillWindow, "Close");
 			Kit.Button("SkillButton", d, "Skill").AddComponent<SceneButton>().open = new[] { skillWindow };
 
 			// Item list for a slot, and the equip check window.
@@ -274,16 +281,16 @@ namespace Host
 			itemIcon.itemIconSprite = icon.AddComponent<UISprite>();
 			itemIcon.getNumLavel = Kit.Label("Num", icon.transform);
 			colection.itemIcon = icon;
-			HomeButton("CloseButton", colection.gameObject, "Close", null, null).hide = colection.gameObject;
+			HomeButton("CloseButton", colection.gameObject, "Close", null, null).hide = new[] { colection.gameObject };
 			ItemPlate plate = Window("ItemDetealWindow", ui).AddComponent<ItemPlate>();
 			plate.nameLabel = Kit.Label("Name", plate.transform);
 			plate.itemIconSprite = Kit.Sprite("Icon", plate.transform);
 			plate.categoryLabel = Kit.Label("Category", plate.transform);
-			Kit.Button("CloseButton", plate.transform, "Close");
+			HomeButton("CloseButton", plate.gameObject, "Close", colection.gameObject, "CloseItemDetealWindow");
 			colection.itemDetealWindow = plate.gameObject;
 
 			// The town menu: buttons whose On Click opens a window or passes a number.
-			HomeButton("FormationButton", homeButtons, "Formation", uwc.gameObject, "ShowUnitWindow", 1).hide = homeButtons;
+			HomeButton("FormationButton", homeButtons, "Formation", uwc.gameObject, "ShowUnitWindow", 1).hide = new[] { homeButtons };
 			SceneButton train = HomeButton("TrainingButton", homeButtons, "Training", uwc.gameObject, "OpenTraningUnitWindow");
 			// The level-up window closes itself (NoButton, the effect's end); opening training shows it again.
 			train.open = new[] { traning.gameObject, unitList, levelUp.gameObject };
@@ -382,20 +389,20 @@ namespace Host
 
 	/// <summary>
 	/// Stands for an NGUI button's On Click list in the scene file, where it opens a window or passes a number
-	/// (`tap NAME OnClick`): shows the open objects, hides hide, then sends method (with value unless int.MinValue)
-	/// to target.
+	/// (`tap NAME OnClick`): shows the open objects, hides the hide objects, then sends method (with value unless
+	/// int.MinValue) to target.
 	/// </summary>
 	public class SceneButton : MonoBehaviour
 	{
-		public GameObject[] open;
-		public GameObject hide, target;
+		public GameObject[] open, hide;
+		public GameObject target;
 		public string method;
 		public int value = int.MinValue;
 
 		void OnClick()
 		{
 			if (open != null) foreach (GameObject go in open) go.SetActive(true);
-			if (hide != null) hide.SetActive(false);
+			if (hide != null) foreach (GameObject go in hide) go.SetActive(false);
 			if (target == null) return;
 			if (value == int.MinValue) target.SendMessage(method);
 			else target.SendMessage(method, value);

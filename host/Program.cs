@@ -5,6 +5,7 @@ using System.IO;
 using System.Reflection;
 using System.Reflection.Emit;
 using System.Text;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 namespace Host
@@ -113,12 +114,12 @@ namespace Host
 					return "";
 				case "tap":
 					if (w.Length < 3) break;
-					// tap OBJECT METHOD [INT]; the object's name may hold spaces.
+					// tap OBJECT METHOD [INT]; the object's name may hold spaces, and NAME[N] is its N-th active object.
 					int value = 0;
 					bool hasValue = w.Length > 3 && int.TryParse(w[w.Length - 1], NumberStyles.Integer, Inv, out value);
 					int m = w.Length - (hasValue ? 2 : 1);
 					string name = string.Join(" ", w, 1, m - 1);
-					GameObject go = GameObject.Find(name);
+					GameObject go = Find(name);
 					if (go == null)
 					{
 						Console.Error.WriteLine("no object " + name);
@@ -157,6 +158,17 @@ namespace Host
 			catch (OverflowException) { }
 			Console.Error.WriteLine("bad command: " + line.Trim());
 			return "";
+		}
+
+		/// <summary>GameObject.Find, or for "NAME[N]" the N-th active object of that name (0 first) in the order Show prints.</summary>
+		static GameObject Find(string name)
+		{
+			Match m = Regex.Match(name, @"^(.*)\[(\d+)\]$");
+			if (!m.Success) return GameObject.Find(name);
+			int n = int.Parse(m.Groups[2].Value, Inv);
+			foreach (GameObject go in Engine.Objects)
+				if (go.activeInHierarchy && go.name == m.Groups[1].Value && n-- == 0) return go;
+			return null;
 		}
 
 		/// <summary>Every active label as "Root/Child/Label: text", then the scene name and Time.time.</summary>

@@ -92,7 +92,7 @@ namespace Tests
 			GameObject window = Engine.Objects.First(g => g.name == "SkillDetealWindow");
 			window.SetActive(true);
 			GlobalParam.WindowOpenFlg = true;
-			HostApp.Execute("tap SkillDetealWindow Close");
+			HostApp.Execute("tap SkillDetealWindow/CloseButton OnClick");
 			Assert.False(window.activeSelf);
 			Assert.False(GlobalParam.WindowOpenFlg);
 		}

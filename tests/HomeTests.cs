@@ -127,9 +127,10 @@ namespace Tests
 			StartHome(1000, new[] { 0, 1 });
 			int need = 2 * 40 + UnitData.UnitDatas[5, 16] * 10 * 2 + 50;
 
-			Run("tap Home ShowVisitUnit 5");
-			Assert.True(Active("UnitDetealButton"));
-			Assert.False(Active("HomeButtons"));
+			// Tapping the visitor opens the hire screen in its place.
+			Run("tap Visitor OnClick");
+			Assert.True(Active("UnitDetealButton") && Active("HireButton"));
+			Assert.False(Active("HomeButtons") || Active("Visitor") || Active("UnitIconPanel"));
 			Assert.True(GlobalParam.mapWindowFlg);
 
 			Run("tap UnitDetealButton OnClick");
@@ -138,7 +139,7 @@ namespace Tests
 			Assert.Contains(ItemData.ItemNameEn[UnitData.UnitDatas[5, 13]], Label("UnitDetealWindow", "Item0"));
 			Assert.Contains(ItemData.ItemNameEn[UnitData.UnitDatas[5, 14]], Label("UnitDetealWindow", "Item1"));
 
-			Run("tap Home GoldPayDo");
+			Run("tap HireButton OnClick");
 			Assert.Equal(1000 - need, GlobalParam.haveGold);
 			Assert.Equal(1000 - need, PlayerPrefs.GetInt("HaveGold"));
 			Assert.Equal(1, PlayerPrefs.GetInt("unitLevel5"));
@@ -153,8 +154,8 @@ namespace Tests
 			Assert.True(Child("JugeButton", "CloseButton").activeSelf && !Child("JugeButton", "YesButton").activeSelf);
 
 			Run("tap JugeButton CloseButton");
-			Assert.True(Active("HomeButtons") && Active("Visitor"));
-			Assert.False(Active("JugeButton") || Active("UnitDetealButton"));
+			Assert.True(Active("HomeButtons") && Active("Visitor") && Active("UnitIconPanel"));
+			Assert.False(Active("JugeButton") || Active("UnitDetealButton") || Active("HireButton"));
 			Assert.True(GlobalParam.mapWindowFlg);
 			Run("wait 0.2");
 			Assert.False(GlobalParam.mapWindowFlg);
@@ -164,7 +165,7 @@ namespace Tests
 		public void Hire_WithoutEnoughGold_SaysSoAndChangesNothing()
 		{
 			StartHome(49, new int[0]);
-			Run("tap Home ShowVisitUnit 5", "tap Home GoldPayDo");
+			Run("tap Visitor OnClick", "tap HireButton OnClick");
 			Assert.Equal("You don't have enough gold to hire this unit.", Label("JugeButton", "Text"));
 			Assert.Equal(49, GlobalParam.haveGold);
 			Assert.Equal(0, PlayerPrefs.GetInt("unitLevel5"));
@@ -274,7 +275,8 @@ namespace Tests
 			Run("tap UnitWindow ChangeTab0");
 			Assert.Equal(2, PlateCount("UnitGrid"));
 
-			Press(Plate("UnitGrid", 2), "DesideButton");
+			// The fourth card of the two lists (party 20 0 1, then reserve 2 3): the archer joins.
+			Run("tap UnitPlate(Clone)[3] DesideButton");
 			Assert.Equal(new[] { 0, 1, 2, -1, -1, -1 }, GetState.GetStartMember(6));
 			Assert.Equal("Deploying Units  (3 left)", Label("MenberListWindow", "Title"));
 			Assert.Equal(4, PlateCount("MenberGrid"));
@@ -521,8 +523,11 @@ namespace Tests
 			Assert.False(Active("ItemDetealWindow"));
 			Run("tap ItemIcon2 ShowItemPlate");
 			Assert.Equal(ItemData.ItemNameEn[2], Label("ItemDetealWindow", "Name"));
-			Run("tap ItemColectionWindow CloseItemDetealWindow");
-			Assert.False(Active("ItemDetealWindow") || GlobalParam.WindowOpenFlg);
+			// Its Close button frees the window flag, so the formation buttons work after the collection closes.
+			Run("tap ItemDetealWindow/CloseButton OnClick", "tap ItemColectionWindow/CloseButton OnClick", "tap FormationButton OnClick");
+			Assert.False(Active("ItemDetealWindow") || Active("ItemColectionWindow") || GlobalParam.WindowOpenFlg);
+			Run("tap UnitWindow CallUnitSort1");
+			Assert.Equal("HP:High", Label("UnitListWindow", "SortButton/Label"));
 		}
 
 		[Fact]

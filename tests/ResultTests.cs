@@ -123,9 +123,9 @@ namespace Tests
 			Assert.Equal(2, PlayerPrefs.GetInt("ClearDansion1"));
 			Assert.Equal(1, PlayerPrefs.GetInt("NextEventID"));
 
-			// An icon opens the item's detail window; CloseItemWindow closes it.
-			icons[1].gameObject.SendMessage("ShowItemPlate");
-			Engine.Frame();
+			// The second icon, pressed by its place among the same-named icons, opens the item's detail window;
+			// CloseItemWindow closes it.
+			Tap("ItemIcon(Clone)[1]", "ShowItemPlate");
 			GameObject detail = GameObject.Find("ItemDetealWindow");
 			Assert.Equal(ItemData.ItemNameJp[12], detail.GetComponent<ItemPlate>().nameLabel.text);
 			Assert.Equal(ItemData.QuiteMarkTestJP[ItemData.ItemDatas[12, 3]], detail.GetComponent<ItemPlate>().categoryLabel.text);
