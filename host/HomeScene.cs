@@ -265,6 +265,7 @@ namespace Host
 			help.helpListWindow = Window("HelpListWindow", help.transform);
 			help.titleLabel = new UILabel[12];
 			for (int i = 0; i < 12; i++) help.titleLabel[i] = ButtonLabel(Kit.Button("Topic" + i, help.helpListWindow.transform));
+			HomeButton("CloseButton", help.helpListWindow, "Close", null, null).hide = new[] { help.helpListWindow };
 			help.textWindow = Window("TextWindow", help.transform);
 			help.TitleLabel = Kit.Label("Title", help.textWindow.transform);
 			help.TextLabel = Kit.Label("Text", help.textWindow.transform);

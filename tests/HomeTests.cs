@@ -535,7 +535,7 @@ namespace Tests
 		{
 			StartHome(0, new int[0]);
 			string list = Run("tap Help ShowHelpList", "show");
-			Assert.Equal(12, (list.Length - list.Replace("HelpListWindow/", "").Length) / "HelpListWindow/".Length);
+			Assert.Equal(12, (list.Length - list.Replace("HelpListWindow/Topic", "").Length) / "HelpListWindow/Topic".Length);
 			Run("tap Help ShowTextList3");
 			Assert.False(Active("HelpListWindow") || Active("BackButton"));
 			Assert.True(Active("NextButton"));
@@ -552,6 +552,8 @@ namespace Tests
 			Assert.Equal(first, Label("TextWindow", "Text"));
 			Run("tap Help CloseHelpList");
 			Assert.True(Active("HelpListWindow") && !Active("TextWindow"));
+			Run("tap HelpListWindow/CloseButton OnClick");
+			Assert.False(Active("HelpListWindow"));
 			Run("tap Help PrivacyPolicyJump");
 			Assert.Contains("privacy-policy", Application.LastOpenedURL);
 		}
