@@ -112,7 +112,7 @@ namespace Host
 			attack.AddComponent<BoxCollider>();
 			attack.SetActive(false);
 
-			// At local zero: Shake snaps the root back to this child's position.
+			// The mesh child that Shake moves on a hit, and puts back at its local position.
 			Kit.Obj("Model", root.transform).AddComponent<SkinnedMeshRenderer>();
 
 			cc.HitCollider = hit;

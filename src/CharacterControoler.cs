@@ -1309,11 +1309,11 @@ public class CharacterControoler : MonoBehaviour {
 		}
 		if (type == 0)
 		{
-			// The rest position is recorded only while none is stored (x of 0), so overlapping
-			// hits all shake around the same point.
-			if (this.defoltPos.x == 0f && this.shakeObj != null)
+			// The rest position, local to the parent so a walking unit keeps its mesh, is recorded
+			// only while no shake runs, so overlapping hits all shake around the same point.
+			if (!this.ShakeFlg && this.shakeObj != null)
 			{
-				this.defoltPos = new Vector3(this.shakeObj.transform.position.x, this.shakeObj.transform.position.y, this.shakeObj.transform.position.z);
+				this.defoltPos = new Vector3(this.shakeObj.transform.localPosition.x, this.shakeObj.transform.localPosition.y, this.shakeObj.transform.localPosition.z);
 			}
 			this.ShowDamageEff();
 		}
@@ -1343,19 +1343,19 @@ public class CharacterControoler : MonoBehaviour {
 			}
 			if (this.playerFlg)
 			{
-				base.gameObject.transform.position = new Vector3(base.gameObject.transform.position.x + wave * amplitude * -1f, base.gameObject.transform.position.y, base.gameObject.transform.position.z);
+				this.shakeObj.transform.position = new Vector3(this.shakeObj.transform.position.x + wave * amplitude * -1f, this.shakeObj.transform.position.y, this.shakeObj.transform.position.z);
 			}
 			else
 			{
-				base.gameObject.transform.position = new Vector3(base.gameObject.transform.position.x + wave * amplitude, base.gameObject.transform.position.y, base.gameObject.transform.position.z);
+				this.shakeObj.transform.position = new Vector3(this.shakeObj.transform.position.x + wave * amplitude, this.shakeObj.transform.position.y, this.shakeObj.transform.position.z);
 			}
-			// After 0.1 s the unit snaps back to the recorded rest position and the record is
+			// After 0.1 s the shaken object snaps back to the recorded rest position and the record is
 			// cleared for the next hit.
 			if (this.shakeTime > 0.1f)
 			{
 				this.ShakeFlg = false;
 				this.angel = -1f;
-				base.gameObject.transform.position = this.defoltPos;
+				this.shakeObj.transform.localPosition = this.defoltPos;
 				this.defoltPos = Vector3.zero;
 				this.shakeTime = 0f;
 			}

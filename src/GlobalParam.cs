@@ -56,9 +56,10 @@ public class GlobalParam : MonoBehaviour {
 
 
 	/// <summary>
-	/// Holds 20 item slots. Column 0 is the item id and column 1 is the count.
+	/// Holds one item slot per drop table row, so every distinct drop has one. Column 0 is the
+	/// item id and column 1 is the count.
 	/// </summary>
-	public static int[,] getItemID = new int[20, 2];//0:itemid 1:number
+	public static int[,] getItemID = new int[GetDoropItem.DropItemData.GetLength(0), 2];//0:itemid 1:number
 
 	public static int allSellGold = 0;
 	public static int goldPlus = 0;

@@ -133,7 +133,7 @@ public class UnitGenerate : MonoBehaviour {
 	void InvogeGenerate(){
 		int _enemyNum= EnemyChoice ();
 		// Only units whose column 16 value is below 5 spawn from these filler draws; -1 means no
-		// slot was drawn and nothing spawns.
+		// slot was drawn (or its limit ran out) and nothing spawns.
 		if(_enemyNum!=-1 && UnitData.UnitDatas[(MissionData.EnemyEncountData[GlobalParam.MissionID,_enemyNum*3]),16]<5)//星5の敵が出る場合、雑魚散らしで出る敵からリストに無い星5出現
 		UnitObjGenerate (_enemyNum, false, GeneratePos (), false);
 	}
@@ -200,7 +200,10 @@ public class UnitGenerate : MonoBehaviour {
 			if(enemyRandomCount >totalPar){	
 				enemyResult = i;
 				//限界数のチェック
-				if(enemyEncountData[i,2]!=-1){
+				// A slot whose limit has run out to 0 spawns nothing; -1 is unlimited.
+				if(enemyEncountData[i,2]==0){
+					enemyResult=-1;
+				}else if(enemyEncountData[i,2]!=-1){
 					enemyEncountData[i,2]--;
 				}
 				break;

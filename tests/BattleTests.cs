@@ -462,6 +462,42 @@ namespace Tests
 			Assert.Equal(CharacterControoler.MODE.ATTACK, mode.GetValue(archer));
 		}
 
+		// A hit shakes an ordinary unit's mesh, not the unit, and puts the mesh back where it sits on the unit.
+		[Fact]
+		public void HitShakesTheMeshAndPutsItBack()
+		{
+			StartBattle();
+			CharacterControoler unit = null;
+			while (unit == null && Time.time < 30f)
+			{
+				Run("wait 0.1");
+				unit = Units("ch000").FirstOrDefault(c => !c.deadFlg);
+			}
+			Transform model = unit.transform.Find("Model");
+			Vector3 rest = model.localPosition;
+			unit.SetDamage(1, null);
+			bool shook = false;
+			for (int i = 0; i < 6; i++)
+			{
+				Run("wait 0.03");
+				shook |= model.localPosition.x != rest.x;
+			}
+			Assert.True(shook);
+			Assert.Equal(rest, model.localPosition);
+		}
+
+		// A slot with a spawn limit (mission 1, slot 3: 3 times) is drawn no more once the limit runs out.
+		[Fact]
+		public void LimitedEnemySlotIsDrawnOnlyUpToItsLimit()
+		{
+			StartBattle();
+			Run("wait 0.5");
+			MethodInfo choice = typeof(UnitGenerate).GetMethod("EnemyChoice", BindingFlags.NonPublic | BindingFlags.Instance);
+			int[] drawn = Enumerable.Range(0, 400).Select(_ => (int)choice.Invoke(ug, null)).ToArray();
+			Assert.Equal(MissionData.EnemyEncountData[1, 11], drawn.Count(d => d == 3));
+			Assert.Contains(-1, drawn);
+		}
+
 		// The chain discount stops at 6 steps (52%).
 		[Fact]
 		public void ChainDiscountStopsAtSixSteps()

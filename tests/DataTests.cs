@@ -58,6 +58,11 @@ namespace Tests
 			Assert.InRange(n, 2, 13);
 			Assert.Equal(40, Enumerable.Range(0, n).Sum(i => GlobalParam.getItemID[i, 1]));
 			Assert.Equal(n, Enumerable.Range(0, n).Select(i => GlobalParam.getItemID[i, 0]).Distinct().Count());
+			// Area 8's list holds 44 items: more than 20 kinds land in the stock.
+			GlobalParam.areaID = 8;
+			GetDoropItem.BuildList();
+			for (int i = 0; i < 300; i++) GetDoropItem.DropItemCheck();
+			Assert.True(GlobalParam.getItemCount > 20);
 		}
 
 		[Fact]
