@@ -164,9 +164,12 @@ public class UnitPlate : MonoBehaviour {
 				infoButton.GetComponentInChildren<UILabel> ().text = "Info";
 			}
 		}
-		// On the party page the boss unit gets no swap button, so it cannot be moved.
+		// On the party page the boss unit gets no swap button, so it cannot be moved; a refilled
+		// plate shows it again for any other unit.
 		if (unitID == GlobalParam.playerBossUnitID && unitDetealType == 0) {
 			button.SetActive (false);
+		} else {
+			button.SetActive (true);
 		}
 		menberMark.SetActive (false);
 		//メンバー入りマークの表示非表示
@@ -219,7 +222,7 @@ public class UnitPlate : MonoBehaviour {
 					//編成と入れ替えるキャラを呼び出す
 
 					if (unitWindowControoler.choseUnitID != -1) {
-						unitWindowControoler.OpenChangeUnitCheckWindow (memberDataIndex - 1, unitWindowControoler.choseUnitID);
+						unitWindowControoler.OpenChangeUnitCheckWindow (checkIndex, unitWindowControoler.choseUnitID);
 					} else {
 						unitWindowControoler.choseUnitIndex = checkIndex;
 					}

@@ -57,6 +57,10 @@ public class UnitWindowController : MonoBehaviour {
 				SetMembar ++;
 			}
 		}
+		// The slots after the packed members are emptied, so no ID is left twice.
+		for (int i = SetMembar; i < setMemberID.Length; i++) {
+			setMemberID[i] = -1;
+		}
 
 		// Example: a party of 5 with 3 members set gives emptyNum 2, so JoinFlg is true and the
 		// title shows 2 slots left.
@@ -473,13 +477,13 @@ public class UnitWindowController : MonoBehaviour {
 	}
 
 	public void ChangeTab0(){
-		// The tab handlers store a filter for the current type, clear its grid, re-sort without
-		// cycling, and reload the data.
+		// The tab handlers store a filter for the current type, clear its grid, reload the data
+		// and sort it by the unit list's sort (index 1), which builds the plates once.
 		tubNum [type] = -1;
 		tubType [type] = 0;
 		DellListPlate (type);
-		UnitSoart (type, false);
-		generateUnitPlate(type, true);
+		GetState.GetUnitData(tubNum[type], type);
+		UnitSoart (1, false);
 	}
 
 	public void ChangeTab1(){
@@ -488,16 +492,16 @@ public class UnitWindowController : MonoBehaviour {
 
 
 		DellListPlate (type);
-		UnitSoart (type, false);
-		generateUnitPlate(type, true);
+		GetState.GetUnitData(tubNum[type], type);
+		UnitSoart (1, false);
 	}
 
 	public void ChangeTab2(){
 		tubNum [type] = 1;
 		tubType [type] = 2;
 		DellListPlate (type);
-		UnitSoart (type, false);
-		generateUnitPlate(type, true);
+		GetState.GetUnitData(tubNum[type], type);
+		UnitSoart (1, false);
 	}
 
 	public void OpenTraningUnitWindow(){

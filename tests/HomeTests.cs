@@ -298,6 +298,19 @@ namespace Tests
 			Run("tap UnitWindow CloseWindow");
 			Assert.False(Active("MenberListWindow") || Active("UnitListWindow"));
 			Assert.True(Active("HomeButtons"));
+
+			// A sort chosen on the list holds through a tab change; a gap in the saved party is packed away, so
+			// clear-all leaves no member behind; the soldier list's tabs filter too.
+			StartHome(0, new[] { 0, 1, 2, 3 }, new[] { 0, -1, 1 });
+			PlayerPrefs.SetInt("unitLevel2", 5);
+			Run("tap FormationButton OnClick", "tap UnitWindow CallUnitSort1", "tap UnitWindow ChangeTab0");
+			Assert.Equal("HP:High", Label("UnitListWindow", "SortButton/Label"));
+			Assert.True(Plate("UnitGrid", 3).transform.position.y > Plate("UnitGrid", 2).transform.position.y);
+			Run("tap UnitWindow AllClearButton");
+			Assert.Equal(new[] { -1, -1, -1, -1, -1, -1 }, GetState.GetStartMember(6));
+			Run("tap UnitWindow CloseWindow", "tap TrainingButton OnClick", "tap UnitWindow ChangeTab2");
+			Assert.Equal("Soldier List", Label("UnitListWindow", "Title"));
+			Assert.Equal(1, PlateCount("UnitGrid"));
 		}
 
 		[Fact]
