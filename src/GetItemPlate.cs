@@ -14,9 +14,9 @@ public class GetItemPlate : MonoBehaviour
     private float hideTime = 0.5f;
 
     /// <summary>
-    /// NGUI color tags indexed by the item's column 1 value; only 0 and 1 are in range.
+    /// NGUI color tags indexed by the item's column 1 value (rarity 0 to 5; 4 and up are rare).
     /// </summary>
-    private static string[] textColorStr = new string[] { "[ffffff]", "[FFF924]" };
+    private static string[] textColorStr = new string[] { "[ffffff]", "[FFF924]", "[24C8FF]", "[C824FF]", "[FF9624]", "[FF2424]" };
 
     public void GetItemShow(int itemID)
     {
@@ -37,8 +37,7 @@ public class GetItemPlate : MonoBehaviour
             }
             else
             {
-                // This text keeps the Japanese suffix and a closing color tag with no opening one.
-                text.text = GetDoropItem.GetGold() + "G[-]をGET！";
+                text.text = "You obtained [ffcc00]" + GetDoropItem.GetGold() + "G[-]!";
             }
 
         }

@@ -35,8 +35,8 @@ public class ItemData : MonoBehaviour {
 
 	/// <summary>
 	/// One row per item ID, nine tiers of fifteen kinds (ID = kind*9 + tier; tier 0 never drops).
-	/// 0 icon number (6 = the weapon that adds to goldPlus), 1 rarity (0 or 1: the text colour
-	/// tags hold two), 2 category (0 weapon, 1 armour, 2 accessory), 3 category label
+	/// 0 icon number (6 = the weapon that adds to goldPlus), 1 rarity (0 or 1 here; the banner
+	/// colours go to 5), 2 category (0 weapon, 1 armour, 2 accessory), 3 category label
 	/// (QuiteMarkTestJP/En), 4 glow size, 5-7 unused, 8 effect type (0 HP, 1 Atk, 2 Def, 3 move
 	/// speed, 4 deploy SP cost), 9 effect in percent.
 	/// </summary>

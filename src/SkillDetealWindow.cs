@@ -274,6 +274,7 @@ public class SkillDetealWindow : MonoBehaviour {
        			SkillValueInt = SkillData.SkillDatas[SkillIDMan, 1];
 				switch (SkillData.SkillDatas[SkillIDMan, 3])
 				{
+					case 2: SkillDetealWindow = "Single ally's attack power increases by "; break;
 					case 3: SkillDetealWindow = "All the allies' attack power increases by "; break;
 					case 4: SkillDetealWindow = "One's attack power increases by "; break;
 			  	}
@@ -304,6 +305,7 @@ public class SkillDetealWindow : MonoBehaviour {
                 SkillValueInt = SkillData.SkillDatas[SkillIDMan, 1];
 				switch (SkillData.SkillDatas[SkillIDMan, 3])
 				{
+					case 2: SkillDetealWindow = "Single ally's defensive power increases by "; break;
 					case 3: SkillDetealWindow = "All the allies' defensive power increases by "; break;
 					case 4: SkillDetealWindow = "One's defensive power increases by "; break;
 			  	}

@@ -876,7 +876,7 @@ public class TyutorealData : MonoBehaviour
         {"Leon:\nHere we go again... just when I thought we’d get some rest.","1"},//95
         {"Feeney:\nWhat’s that, Leon? Fine, we’ll just leave you to rest here.","0"},//96
         {"Klaus:\nYou don’t command the most reliable of knights, do you?","1"},//97
-        {"Carlos:\nAll right then. Knight Master of the Fifth Order!\nTo the abyss!","1"},//98
+        {"Klaus:\nAll right then. Knight Master of the Fifth Order!\nTo the abyss!","1"},//98
         {"Klaus:\nTo seal the Abyssal Door, you need to bring the light of the Holy Grail to the abyss.","1"},//99
         {"Klaus:\nListen, everyone. You’re our last chance. I’m depending on you.","1"},//100
         {"With that, you set off to the abyssal corridor to bring the light of the Grail to the abyss.","2"},//101
