@@ -17,9 +17,9 @@ public class CharacterControoler : MonoBehaviour {
 	/// nextStep starts at its default value, which is MOVE (0), so the first battle frame runs the
 	/// MOVE entry branch and starts the walk or idle animation before steady movement begins.
 	/// </summary>
-	private CharacterControoler.MODE nowStep = CharacterControoler.MODE.MOVE;
+	private MODE nowStep = MODE.MOVE;
 
-	private CharacterControoler.MODE nextStep;
+	private MODE nextStep;
 
 	private GameObject target;
 
@@ -65,7 +65,7 @@ public class CharacterControoler : MonoBehaviour {
 
 	private GameObject shakeObj;
 
-	private CharacterControoler.STATS nowStats;
+	private STATS nowStats;
 
 	public GameObject HPpanel;
 
@@ -190,8 +190,8 @@ public class CharacterControoler : MonoBehaviour {
         // so its controller and attack probe are removed.
         if (Application.loadedLevelName == "Event" || this.tyutorealInstanceFlg)
         {
-            UnityEngine.Object.Destroy(this.AttackCollider);
-            UnityEngine.Object.Destroy(this);
+            Destroy(this.AttackCollider);
+            Destroy(this);
             return;
         }
 
@@ -199,15 +199,15 @@ public class CharacterControoler : MonoBehaviour {
         {
             // On the home screen moveSpeed is a step per frame, not per second (see HomeAction),
             // so the range is kept very small.
-            this.moveSpeed = UnityEngine.Random.Range(0.005f, 0.01f);
+            this.moveSpeed = Random.Range(0.005f, 0.01f);
             base.GetComponent<Animator>().PlayInFixedTime("Walk");
-            UnityEngine.Object.Destroy(this.AttackCollider);
+            Destroy(this.AttackCollider);
             // Widening the hit collider 5x on the home screen gives a bigger target for taps or
             // overlaps while the unit wanders.
             this.HitCollider.transform.localScale = new Vector3(this.HitCollider.transform.localScale.x * 5f, this.HitCollider.transform.localScale.y, this.HitCollider.transform.localScale.z);
-            this.homeMovePos = UnityEngine.Random.Range(this.homePosX[0], this.homePosX[1]);
-            float x = UnityEngine.Random.Range(this.homePosX[0], this.homePosX[1]);
-            float z = UnityEngine.Random.Range(this.homePosy[0], this.homePosy[1]);
+            this.homeMovePos = Random.Range(this.homePosX[0], this.homePosX[1]);
+            float x = Random.Range(this.homePosX[0], this.homePosX[1]);
+            float z = Random.Range(this.homePosy[0], this.homePosy[1]);
             base.transform.position = new Vector3(x, base.transform.position.y, z);
             // The facing is picked from where the unit stands relative to its first wander goal. A
             // negative x scale faces right.
@@ -241,7 +241,7 @@ public class CharacterControoler : MonoBehaviour {
             // Ordinary units shake only their mesh child; bases shake the whole object.
             this.shakeObj = base.GetComponentInChildren<SkinnedMeshRenderer>().gameObject;
 
-            UnityEngine.Object.Destroy(UnityEngine.Object.Instantiate(this.SpornEff, base.transform.position, base.transform.rotation), 1f);
+            Destroy(Instantiate(this.SpornEff, base.transform.position, base.transform.rotation), 1f);
             base.StartCoroutine("StateCheck");
             base.StartCoroutine("CheckCollider");
         }
@@ -249,7 +249,7 @@ public class CharacterControoler : MonoBehaviour {
         {
             this.shakeObj = base.gameObject;
 
-            GameObject hpBar = UnityEngine.Object.Instantiate(this.HPBar);
+            GameObject hpBar = Instantiate(this.HPBar);
             hpBar.GetComponent<UnitHUD>().target = base.transform;
             hpBar.transform.parent = this.HPpanel.transform;
             hpBar.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -260,13 +260,13 @@ public class CharacterControoler : MonoBehaviour {
             this.tmpHp = this.MaxHP;
             // Bases are spread to a random depth between 1.5 and 5 so several of them do not
             // overlap.
-            float posZ = UnityEngine.Random.Range(1.5f, 5f);
+            float posZ = Random.Range(1.5f, 5f);
             base.transform.position = new Vector3(base.transform.position.x, base.transform.position.y, posZ);
             // Every base or attack base takes unit 54's attack data, whatever unitID the prefab
             // held.
             this.unitID = 54;
             // Base Atk is unit 54's table attack plus 1%, truncated: 300 becomes 303.
-            this.Atk = UnitData.UnitDatas[this.unitID, 2] + (int)((float)UnitData.UnitDatas[this.unitID, 2] * 0.01f);
+            this.Atk = UnitData.UnitDatas[this.unitID, 2] + (int)(UnitData.UnitDatas[this.unitID, 2] * 0.01f);
             this.AtkSpeed = 3.5f;
             this.shotID = -1;
             this.unitChageTime = 10;
@@ -319,15 +319,15 @@ public class CharacterControoler : MonoBehaviour {
 		this.Atk = param[1];
 		this.Def = param[2];
 		// Table speed is scaled down by 50, so a stored 25 gives 0.5 units per second.
-		this.moveSpeed = (float)param[3] / 50f;
+		this.moveSpeed = param[3] / 50f;
 		// Stored attack speed becomes seconds between swings, scaled by 0.7: a stored 30 gives 2.1
 		// s.
-		this.AtkSpeed = (float)param[4] / 10f * 0.7f;
+		this.AtkSpeed = param[4] / 10f * 0.7f;
 		this.unitChageTime = param[5];
 		this.skillID = UnitData.UnitDatas[this.unitID, 9];
 		// The first skill comes sooner: charging starts at 75% of the threshold, truncated. For a
 		// threshold of 20 it starts at 15.
-		this.skillChargeTime = (float)((int)((float)SkillData.SkillDatas[this.skillID, 3] * 0.75f));
+		this.skillChargeTime = (int)(SkillData.SkillDatas[this.skillID, 3] * 0.75f);
 		this.skillPar = param[7];
 		this.MaxHP = this.HP;
         this.tmpHp = this.MaxHP;
@@ -355,14 +355,14 @@ public class CharacterControoler : MonoBehaviour {
             // NONE means no transition is pending. Any other value is handled once in the else
             // branch (animation plus side effects), then copied into nowStep and cleared, so each
             // entry action fires a single time.
-            if (this.nextStep == CharacterControoler.MODE.NONE)
+            if (this.nextStep == MODE.NONE)
             {
                 switch (this.nowStep)
                 {
-                    case CharacterControoler.MODE.MOVE:
+                    case MODE.MOVE:
                         if (!this.deadFlg)
                         {
-                            if (this.nowStats != CharacterControoler.STATS.pararaize && !this.baseFlg && !this.attackBaseFlg)
+                            if (this.nowStats != STATS.pararaize && !this.baseFlg && !this.attackBaseFlg)
                             {
                                 if (this.unitType == 0)
                                 {
@@ -372,7 +372,7 @@ public class CharacterControoler : MonoBehaviour {
                                         if (distance < this.attackerAttackDistance)
                                         {
                                             this.target = this.moveTarget;
-                                            this.nextStep = CharacterControoler.MODE.ATTACK;
+                                            this.nextStep = MODE.ATTACK;
                                         }
                                         else
                                         {
@@ -392,7 +392,7 @@ public class CharacterControoler : MonoBehaviour {
                                         }
                                         else
                                         {
-                                            base.gameObject.transform.Translate((this.moveSpeed + this.UpParam[2] + this.DownParam[2]) * Time.deltaTime * (float)this.side, 0f, 0f);
+                                            base.gameObject.transform.Translate((this.moveSpeed + this.UpParam[2] + this.DownParam[2]) * Time.deltaTime * this.side, 0f, 0f);
                                         }
                                     }
                                     else if (base.gameObject.transform.position.x < GlobalParam.PlayerEndPosX)
@@ -401,7 +401,7 @@ public class CharacterControoler : MonoBehaviour {
                                     }
                                     else
                                     {
-                                        base.gameObject.transform.Translate((this.moveSpeed + this.UpParam[2] + this.DownParam[2]) * Time.deltaTime * (float)this.side, 0f, 0f);
+                                        base.gameObject.transform.Translate((this.moveSpeed + this.UpParam[2] + this.DownParam[2]) * Time.deltaTime * this.side, 0f, 0f);
                                     }
                                 }
                                 else if (this.moveTarget != null)
@@ -410,15 +410,14 @@ public class CharacterControoler : MonoBehaviour {
                                     if (distance < this.defenderAttackDistance)
                                     {
                                         this.target = this.moveTarget;
-                                        this.nextStep = CharacterControoler.MODE.ATTACK;
+                                        this.nextStep = MODE.ATTACK;
                                     }
                                     else
                                     {
-                                        Vector3 targetPos = new Vector3(this.moveTarget.transform.position.x, this.moveTarget.transform.position.y, this.moveTarget.transform.position.z);
                                         // For defenders the same modifiers are divided by 100
                                         // first, so a given buff changes their speed far less than
                                         // it changes an attacker's.
-                                        base.gameObject.transform.position = Vector3.MoveTowards(base.gameObject.transform.position, targetPos, (this.moveSpeed + (this.UpParam[2] + this.DownParam[2]) / 100f) * Time.deltaTime);
+                                        base.gameObject.transform.position = Vector3.MoveTowards(base.gameObject.transform.position, this.moveTarget.transform.position, (this.moveSpeed + (this.UpParam[2] + this.DownParam[2]) / 100f) * Time.deltaTime);
                                     }
                                 }
                                 else if (this.retrunFlg)
@@ -439,7 +438,7 @@ public class CharacterControoler : MonoBehaviour {
                                 if (SkillData.SkillDatas[this.skillID, 2] >= 1)
                                 {
                                     this.skillChargeTime += Time.deltaTime;
-                                    if (this.skillChargeTime > (float)SkillData.SkillDatas[this.skillID, 3])
+                                    if (this.skillChargeTime > SkillData.SkillDatas[this.skillID, 3])
                                     {
                                         if (this.CheckSkillDo())
                                         {
@@ -458,13 +457,13 @@ public class CharacterControoler : MonoBehaviour {
                         }
                         else
                         {
-                            this.nextStep = CharacterControoler.MODE.DEAD;
+                            this.nextStep = MODE.DEAD;
                         }
                         break;
-                    case CharacterControoler.MODE.ATTACK:
+                    case MODE.ATTACK:
                         if (!this.deadFlg)
                         {
-                            if (!this.attackBaseFlg && this.nowStats != CharacterControoler.STATS.pararaize)
+                            if (!this.attackBaseFlg && this.nowStats != STATS.pararaize)
                             {
                                 bool hasTarget = false;
                                 // The target must have a CharacterControoler; a dead or missing
@@ -484,7 +483,7 @@ public class CharacterControoler : MonoBehaviour {
                                         this.skillChargeTime += Time.deltaTime;
                                         // A skill is only tried between combos (attackCount 0), so
                                         // it never cuts into a running combo.
-                                        if (this.skillChargeTime > (float)SkillData.SkillDatas[this.skillID, 3] && this.attackCount == 0)
+                                        if (this.skillChargeTime > SkillData.SkillDatas[this.skillID, 3] && this.attackCount == 0)
                                         {
                                             if (this.CheckSkillDo())
                                             {
@@ -499,7 +498,7 @@ public class CharacterControoler : MonoBehaviour {
                                                 }
                                                 if (canUseSkill)
                                                 {
-                                                    this.nextStep = CharacterControoler.MODE.SKILL;
+                                                    this.nextStep = MODE.SKILL;
                                                     this.skillChargeTime = 0f;
                                                     skillStarted = true;
                                                     if (SkillData.SkillDatas[this.skillID, 2] == 2)
@@ -520,12 +519,12 @@ public class CharacterControoler : MonoBehaviour {
                                                     // When the roll or target check fails, the charge
                                                     // drops to 60% of the threshold rather than 0, so
                                                     // the unit tries again sooner.
-                                                    this.skillChargeTime = (float)SkillData.SkillDatas[this.skillID, 3] * 0.6f;
+                                                    this.skillChargeTime = SkillData.SkillDatas[this.skillID, 3] * 0.6f;
                                                 }
                                             }
                                             else
                                             {
-                                                this.skillChargeTime = (float)SkillData.SkillDatas[this.skillID, 3] * 0.6f;
+                                                this.skillChargeTime = SkillData.SkillDatas[this.skillID, 3] * 0.6f;
                                             }
                                         }
                                     }
@@ -552,16 +551,16 @@ public class CharacterControoler : MonoBehaviour {
                                     this.attackAddTime = 0f;
                                     this.target = null;
                                     this.moveTarget = null;
-                                    this.nextStep = CharacterControoler.MODE.WAIT;
+                                    this.nextStep = MODE.WAIT;
                                 }
                             }
                         }
                         else
                         {
-                            this.nextStep = CharacterControoler.MODE.DEAD;
+                            this.nextStep = MODE.DEAD;
                         }
                         break;
-                    case CharacterControoler.MODE.WAIT:
+                    case MODE.WAIT:
                         this.waitAddTime += Time.deltaTime;
                         if (this.waitAddTime > this.waitTime)
                         {
@@ -571,7 +570,7 @@ public class CharacterControoler : MonoBehaviour {
                                 this.waitTime = 1.6f;
                             else
                                 this.waitTime = 0.5f;
-                            this.nextStep = CharacterControoler.MODE.MOVE;
+                            this.nextStep = MODE.MOVE;
                             this.waitAddTime = 0f;
                         }
                         break;
@@ -581,7 +580,7 @@ public class CharacterControoler : MonoBehaviour {
             {
                 switch (this.nextStep)
                 {
-                    case CharacterControoler.MODE.MOVE:
+                    case MODE.MOVE:
                         if (this.unitType == 1 && !this.retrunFlg)
                         {
                             base.GetComponent<Animator>().PlayInFixedTime("Idle");
@@ -591,10 +590,10 @@ public class CharacterControoler : MonoBehaviour {
                             base.GetComponent<Animator>().PlayInFixedTime("Walk");
                         }
                         break;
-                    case CharacterControoler.MODE.ATTACK:
+                    case MODE.ATTACK:
                         base.GetComponent<Animator>().PlayInFixedTime("Idle");
                         break;
-                    case CharacterControoler.MODE.SKILL:
+                    case MODE.SKILL:
                         if (SkillData.SkillDatas[this.skillID, 5] == 0)
                         {
                             base.GetComponent<Animator>().PlayInFixedTime("Skill");
@@ -605,7 +604,7 @@ public class CharacterControoler : MonoBehaviour {
                         }
                         base.Invoke("DoSkill", this.attackDurayTime);
                         break;
-                    case CharacterControoler.MODE.DEAD:
+                    case MODE.DEAD:
                         base.GetComponent<Animator>().PlayInFixedTime("Dead");
                         // Attack bases vanish at once; other units stay 4 s so the death animation
                         // can play.
@@ -635,7 +634,7 @@ public class CharacterControoler : MonoBehaviour {
                                 // The drop chance is 1 in dropRange. With no global bonus and a
                                 // cost value of 3, dropRange is 100-9=91, so 1 in 91.
                                 int dropRange = 100 - (GlobalParam.dopParUP + UnitData.UnitDatas[this.unitID, 16] * UnitData.UnitDatas[this.unitID, 16]);
-                                int dropRoll = UnityEngine.Random.Range(0, dropRange);
+                                int dropRoll = Random.Range(0, dropRange);
                                 if (dropRoll < 1)
                                 {
                                     int itemID = GetDoropItem.DropItemCheck();
@@ -659,7 +658,7 @@ public class CharacterControoler : MonoBehaviour {
                 // The commit has to come after the switch, so the entry code above still sees the
                 // old nowStep while it runs.
                 this.nowStep = this.nextStep;
-                this.nextStep = CharacterControoler.MODE.NONE;
+                this.nextStep = MODE.NONE;
             }
         }
         else if (!this.deadFlg)
@@ -698,9 +697,9 @@ public class CharacterControoler : MonoBehaviour {
 		{
 			// A confused unit hits itself half the time, with its own full attack.
 			bool selfAttack = false;
-			if (this.nowStats == CharacterControoler.STATS.confuze)
+			if (this.nowStats == STATS.confuze)
 			{
-				int roll = UnityEngine.Random.Range(0, 2);
+				int roll = Random.Range(0, 2);
 				if (roll == 0)
 				{
 					selfAttack = true;
@@ -717,13 +716,12 @@ public class CharacterControoler : MonoBehaviour {
 					{
 						this.target = null;
 						this.moveTarget = null;
-						this.nextStep = CharacterControoler.MODE.WAIT;
+						this.nextStep = MODE.WAIT;
 					}
 				}
 				else
 				{
-					Vector3 position = new Vector3(base.transform.position.x, base.transform.position.y, base.transform.position.z);
-					GameObject shot = UnityEngine.Object.Instantiate(this.shotObj, position, this.shotObj.transform.rotation);
+					GameObject shot = Instantiate(this.shotObj, base.transform.position, this.shotObj.transform.rotation);
 					shot.GetComponent<ShotAttacks>().playerFlg = this.playerFlg;
 					shot.GetComponent<ShotAttacks>().charaControoler = this;
 					shot.GetComponent<ShotAttacks>().shotID = this.shotID;
@@ -757,7 +755,7 @@ public class CharacterControoler : MonoBehaviour {
 	{
 		int atk = this.Atk;
 		// Atk buffs are percentage points: Atk 200 with +30 gives 200+60=260.
-		atk += (int)((float)this.Atk * (this.UpParam[0] + this.DownParam[0]) / 100f);
+		atk += (int)(this.Atk * (this.UpParam[0] + this.DownParam[0]) / 100f);
 		return atk;
 	}
 
@@ -782,7 +780,7 @@ public class CharacterControoler : MonoBehaviour {
 				{
 					this.target = null;
 					this.moveTarget = null;
-					this.nextStep = CharacterControoler.MODE.MOVE;
+					this.nextStep = MODE.MOVE;
 				}
 				this.AttackCollider.SetActive(false);
 			}
@@ -829,10 +827,10 @@ public class CharacterControoler : MonoBehaviour {
 				// Hit colliders are children of the unit root, so the root (the parent) is what
 				// gets targeted.
 				this.skillTarget = other.gameObject.transform.parent.gameObject;
-				this.nextStep = CharacterControoler.MODE.SKILL;
+				this.nextStep = MODE.SKILL;
 				if (this.instanceSkillCollider != null)
 				{
-					UnityEngine.Object.Destroy(this.instanceSkillCollider);
+					Destroy(this.instanceSkillCollider);
 				}
 			}
 		}
@@ -895,7 +893,7 @@ public class CharacterControoler : MonoBehaviour {
 							this.target = other.gameObject.transform.parent.gameObject;
 						}
 					}
-					this.nextStep = CharacterControoler.MODE.ATTACK;
+					this.nextStep = MODE.ATTACK;
 				}
 			}
 		}
@@ -1004,8 +1002,8 @@ public class CharacterControoler : MonoBehaviour {
 					GlobalParam.baseState[this.baseIndex] = -1;
 				}
 				this.battleControoler.ChangePlayerBattleFeald();
-				GameObject spawnEff = UnityEngine.Object.Instantiate(this.SpornEff, base.transform.position, base.transform.rotation);
-				UnityEngine.Object.Destroy(spawnEff, 1f);
+				GameObject spawnEff = Instantiate(this.SpornEff, base.transform.position, base.transform.rotation);
+				Destroy(spawnEff, 1f);
 				this.target = null;
 				this.attackAddTime = 0f;
 				this.HitCollider.SetActive(false);
@@ -1020,15 +1018,15 @@ public class CharacterControoler : MonoBehaviour {
 				this.deadFlg = true;
 				// The colliders are destroyed at once so the corpse is no longer targeted during
 				// its 4 s death animation.
-				UnityEngine.Object.Destroy(this.HitCollider);
-				UnityEngine.Object.Destroy(this.AttackCollider);
-				this.nextStep = CharacterControoler.MODE.DEAD;
+				Destroy(this.HitCollider);
+				Destroy(this.AttackCollider);
+				this.nextStep = MODE.DEAD;
 				if (!this.playerFlg)
 				{
 					if (this.attackBaseFlg)
 					{
-						GameObject breakEff = UnityEngine.Object.Instantiate(this.objBreakEff, base.transform.position, this.objBreakEff.transform.rotation);
-						UnityEngine.Object.Destroy(breakEff, 1.5f);
+						GameObject breakEff = Instantiate(this.objBreakEff, base.transform.position, this.objBreakEff.transform.rotation);
+						Destroy(breakEff, 1.5f);
 					}
 					else
 					{
@@ -1038,7 +1036,7 @@ public class CharacterControoler : MonoBehaviour {
 						{
 							// Cost refund is column 6 times 1.25 over 10, truncated: 200 gives 25.
 							// It is capped at maxCost.
-							GlobalParam.nowCost += (int)((float)UnitData.UnitDatas[this.unitID, 6] * 1.25f / 10f);
+							GlobalParam.nowCost += (int)(UnitData.UnitDatas[this.unitID, 6] * 1.25f / 10f);
 							if (GlobalParam.nowCost > GlobalParam.maxCost)
 							{
 								GlobalParam.nowCost = GlobalParam.maxCost;
@@ -1048,9 +1046,9 @@ public class CharacterControoler : MonoBehaviour {
 					
 					int gold = this.getGoldNum();
 					GlobalParam.getGold += gold;
-					GameObject goldObj = UnityEngine.Object.Instantiate(this.goldEff, base.transform.position, this.goldEff.transform.rotation);
+					GameObject goldObj = Instantiate(this.goldEff, base.transform.position, this.goldEff.transform.rotation);
 					// More particles for pricier units: a unitChageTime of 250 gives 3+2=5.
-					goldObj.GetComponent<ParticleSystem>().maxParticles = 3 + (int)((float)this.unitChageTime / 100f);
+					goldObj.GetComponent<ParticleSystem>().maxParticles = 3 + (int)(this.unitChageTime / 100f);
 					this.battleControoler.soundControoler.SoundPlay(9);
 					if (this.unitType == 0)
 					{
@@ -1058,9 +1056,9 @@ public class CharacterControoler : MonoBehaviour {
 						GlobalParam.nowEnemyNum--;
 						GlobalParam.nowEnemyTotalCost -= UnitData.UnitDatas[this.unitID, 16];
 					}
-					UnityEngine.Object.Destroy(goldObj, 1.5f);
+					Destroy(goldObj, 1.5f);
 				}
-				else if (this.unitID != 20)
+				else if (this.unitID != GlobalParam.playerBossUnitID)
 				{
 					GlobalParam.nowUnitNum--;
 				}
@@ -1078,16 +1076,15 @@ public class CharacterControoler : MonoBehaviour {
 	{
 		// Gold is column 6 over 50, plus the mission bonus in tenths of that: 200 gives 4, and a
 		// bonus of 5 adds 4*5/10=2, for 6 in total.
-		int gold = UnitData.UnitDatas[this.unitID, 6] / 50 + (int)((float)(UnitData.UnitDatas[this.unitID, 6] / 50) * (float)MissionData.MissionDatas[GlobalParam.MissionID, 8] / 10f);
+		int gold = UnitData.UnitDatas[this.unitID, 6] / 50 + (int)((float)(UnitData.UnitDatas[this.unitID, 6] / 50) * MissionData.MissionDatas[GlobalParam.MissionID, 8] / 10f);
 		return gold;
 	}
 
 	public int GetDamageNum(int ATK)
 	{
 		int damage = 0;
-		int result = 0;
 
-		int def = this.Def + (int)((float)this.Def * (this.UpParam[1] + this.DownParam[1]) / 100f);
+		int def = this.Def + (int)(this.Def * (this.UpParam[1] + this.DownParam[1]) / 100f);
 
 		// Only a negative defence is raised to 1; a defence of exactly 0 stays 0 and enters the
 		// divisor as is.
@@ -1098,19 +1095,18 @@ public class CharacterControoler : MonoBehaviour {
 
 		// Integer steps run left to right, so with ATK 100 and def 10: 100/2=50, 50*100=5000,
 		// 5000/2=2500, 2500/(50+20)=35, then 35*1.5=52.5, truncated to 52.
-		damage = (int)((float)(ATK / 2 * ATK / 2 / (ATK / 2 + def * 2)) * 1.5f);
+		damage = (int)(ATK / 2 * ATK / 2 / (ATK / 2 + def * 2) * 1.5f);
 		if (damage > 999999999)
 		{
 			damage = 999999999;
 		}
-		result = damage;
 		// Bases and attack bases always lose exactly 1 HP per hit, whatever the attack, and any
 		// hit that rounds below 1 still deals 1.
-		if (result < 1 || this.baseFlg || this.attackBaseFlg)
+		if (damage < 1 || this.baseFlg || this.attackBaseFlg)
 		{
-			result = 1;
+			damage = 1;
 		}
-		return result;
+		return damage;
 	}
 
 	public void SetHealingHP(int koukaNum, bool statsHeelFlg, bool parFlg)
@@ -1121,8 +1117,8 @@ public class CharacterControoler : MonoBehaviour {
 			{
 				// With parFlg the amount is a percentage of MaxHP: MaxHP 1000 and 15 heal 150.
 				// Healing is capped at MaxHP.
-				this.ShowNumberText((int)((float)this.MaxHP * (float)koukaNum / 100f), 1);
-				this.HP += (int)((float)this.MaxHP * (float)koukaNum / 100f);
+				this.ShowNumberText((int)((float)this.MaxHP * koukaNum / 100f), 1);
+				this.HP += (int)((float)this.MaxHP * koukaNum / 100f);
 			}
 			else
 			{
@@ -1133,13 +1129,13 @@ public class CharacterControoler : MonoBehaviour {
 			{
 				this.HP = this.MaxHP;
 			}
-			GameObject heal = UnityEngine.Object.Instantiate(this.healEff, base.transform.position, this.healEff.transform.rotation);
-			UnityEngine.Object.Destroy(heal, 2f);
+			GameObject heal = Instantiate(this.healEff, base.transform.position, this.healEff.transform.rotation);
+			Destroy(heal, 2f);
 			if (statsHeelFlg)
 			{
 				// A heal with statsHeelFlg clears the current status; the status icon and timer
 				// are left as they were.
-				this.nowStats = CharacterControoler.STATS.none;
+				this.nowStats = STATS.none;
 			}
 		}
 	}
@@ -1149,26 +1145,26 @@ public class CharacterControoler : MonoBehaviour {
 		// Bases ignore buffs and debuffs.
 		if (!this.baseFlg && !this.attackBaseFlg)
 		{
-			int roll = UnityEngine.Random.Range(0, 100);
+			int roll = Random.Range(0, 100);
 			float value = 0f;
 			// Column 8 is the chance in percent, and column 9 is the duration in seconds.
-			if ((float)roll < ItemData.ShotAttackDatas[shotID, 8])
+			if (roll < ItemData.ShotAttackDatas[shotID, 8])
 			{
 				switch (paramType)
 				{
 				case 0:
 					// Types 0 and 1 (attack, defence) store percentage points; types 2 and 3 store
 					// an absolute slice of moveSpeed or AtkSpeed.
-					value = (float)paramNum;
+					value = paramNum;
 					break;
 				case 1:
-					value = (float)paramNum;
+					value = paramNum;
 					break;
 				case 2:
-					value = this.moveSpeed * (float)paramNum / 100f;
+					value = this.moveSpeed * paramNum / 100f;
 					break;
 				case 3:
-					value = this.AtkSpeed * (float)paramNum / 100f;
+					value = this.AtkSpeed * paramNum / 100f;
 					break;
 				}
 				GameObject effect = null;
@@ -1178,16 +1174,16 @@ public class CharacterControoler : MonoBehaviour {
 					// stack.
 					this.UpParam[paramType] = value;
 					// The stored value is the absolute Time.time at which the effect expires.
-					this.UpParamTime[paramType] = (double)(ItemData.ShotAttackDatas[shotID, 9] + Time.time);
-					effect = (UnityEngine.Object.Instantiate(this.buffEff, base.transform.position, this.healEff.transform.rotation) as GameObject);
+					this.UpParamTime[paramType] = ItemData.ShotAttackDatas[shotID, 9] + Time.time;
+					effect = Instantiate(this.buffEff, base.transform.position, this.healEff.transform.rotation);
 				}
 				else if (paramNum < 0)
 				{
 					this.DownParam[paramType] = value;
-					this.DownParamTime[paramType] = (double)(ItemData.ShotAttackDatas[shotID, 9] + Time.time);
-					effect = (UnityEngine.Object.Instantiate(this.debuffEff, base.transform.position, this.healEff.transform.rotation) as GameObject);
+					this.DownParamTime[paramType] = ItemData.ShotAttackDatas[shotID, 9] + Time.time;
+					effect = Instantiate(this.debuffEff, base.transform.position, this.healEff.transform.rotation);
 				}
-				UnityEngine.Object.Destroy(effect, 2f);
+				Destroy(effect, 2f);
 				this.ShowParamIcon();
 				this.HPBar.SetActive(true);
 			}
@@ -1199,9 +1195,9 @@ public class CharacterControoler : MonoBehaviour {
 		}
 	}
 
-	public void ShowParamChangeText(int num1, int num2)
+	public void ShowParamChangeText(int num, int type)
 	{
-		this.ShowNumberText(num1, num2);
+		this.ShowNumberText(num, type);
 	}
 
 	private void ShowParamIcon()
@@ -1246,28 +1242,28 @@ public class CharacterControoler : MonoBehaviour {
 		{
 			// The status chance uses the same column 8 as stat changes, and the duration comes
 			// from column 9.
-			int roll = UnityEngine.Random.Range(0, 100);
-			if ((float)roll < ItemData.ShotAttackDatas[shotID, 8])
+			int roll = Random.Range(0, 100);
+			if (roll < ItemData.ShotAttackDatas[shotID, 8])
 			{
 				switch (stateNum)
 				{
 				case 0:
-					this.nowStats = CharacterControoler.STATS.pararaize;
+					this.nowStats = STATS.pararaize;
 					base.GetComponent<Animator>().PlayInFixedTime("Idle");
 					break;
 				case 1:
-					this.nowStats = CharacterControoler.STATS.confuze;
+					this.nowStats = STATS.confuze;
 					break;
 				case 2:
-					this.nowStats = CharacterControoler.STATS.sheel;
+					this.nowStats = STATS.sheel;
 					break;
 				case 3:
-					this.nowStats = CharacterControoler.STATS.poison;
+					this.nowStats = STATS.poison;
 					break;
 				}
 				this.ShowNumberText(stateNum, (int)ItemData.ShotAttackDatas[shotID, 1]);
 				// A new status replaces the previous one and restarts the shared timer.
-				this.statsChangeTime = (double)(ItemData.ShotAttackDatas[shotID, 9] + Time.time);
+				this.statsChangeTime = ItemData.ShotAttackDatas[shotID, 9] + Time.time;
 				this.statsIcon[this.statsIcon.Length - 1].spriteName = "stateIcon4_" + stateNum;
 				this.statsIcon[this.statsIcon.Length - 1].gameObject.SetActive(true);
 				this.HPBar.SetActive(true);
@@ -1299,7 +1295,7 @@ public class CharacterControoler : MonoBehaviour {
 			if (GlobalParam.instanceTextCount[sideIndex] < 40)
 			{
 				GlobalParam.instanceTextCount[sideIndex]++;
-				GameObject textObj = UnityEngine.Object.Instantiate(this.numberText, base.transform.position, this.numberText.transform.rotation);
+				GameObject textObj = Instantiate(this.numberText, base.transform.position, this.numberText.transform.rotation);
 				textObj.transform.parent = this.panel[sideIndex].transform;
 				textObj.transform.localScale = new Vector3(1f, 1f, 1f);
 				textObj.GetComponent<UnitHUD>().target = base.transform;
@@ -1313,7 +1309,7 @@ public class CharacterControoler : MonoBehaviour {
 			// only while no shake runs, so overlapping hits all shake around the same point.
 			if (!this.ShakeFlg && this.shakeObj != null)
 			{
-				this.defoltPos = new Vector3(this.shakeObj.transform.localPosition.x, this.shakeObj.transform.localPosition.y, this.shakeObj.transform.localPosition.z);
+				this.defoltPos = this.shakeObj.transform.localPosition;
 			}
 			this.ShowDamageEff();
 		}
@@ -1322,8 +1318,8 @@ public class CharacterControoler : MonoBehaviour {
 	private void ShowDamageEff()
 	{
 		Vector3 position = new Vector3(base.transform.position.x, base.transform.position.y + 0.5f, base.transform.position.z);
-		GameObject hit = UnityEngine.Object.Instantiate(this.hitEff, position, this.hitEff.transform.rotation);
-		UnityEngine.Object.Destroy(hit, 1f);
+		GameObject hit = Instantiate(this.hitEff, position, this.hitEff.transform.rotation);
+		Destroy(hit, 1f);
 		this.ShakeFlg = true;
 	}
 
@@ -1364,7 +1360,7 @@ public class CharacterControoler : MonoBehaviour {
 
 	private void ShowSkillText(int skillID)
 	{
-		GameObject textObj = UnityEngine.Object.Instantiate(this.skillText, base.transform.position, this.skillText.transform.rotation);
+		GameObject textObj = Instantiate(this.skillText, base.transform.position, this.skillText.transform.rotation);
 		if (this.playerFlg)
 		{
 			textObj.transform.parent = this.panel[0].transform;
@@ -1384,7 +1380,7 @@ public class CharacterControoler : MonoBehaviour {
 		{
 			textObj.GetComponent<UILabel>().text = SkillData.SkillNameEn[skillID];
 		}
-		UnityEngine.Object.Destroy(textObj, 1.5f);
+		Destroy(textObj, 1.5f);
 	}
 
 	private void LifeBarMove()
@@ -1439,10 +1435,10 @@ public class CharacterControoler : MonoBehaviour {
 				displayHp += 5000;
 			}
 		}
-		this.HPBar.GetComponent<UISlider>().value = (float)displayHp / (float)this.MaxHP;
+		this.HPBar.GetComponent<UISlider>().value = (float)displayHp / this.MaxHP;
 		if (this.bossFlg)
 		{
-			this.bossHPBar.value = (float)displayHp / (float)this.MaxHP;
+			this.bossHPBar.value = (float)displayHp / this.MaxHP;
 		}
 		// Normal units hide their bar once it shows zero; bosses and bases keep theirs.
 		if (!this.bossFlg && !this.baseFlg && displayHp <= 0)
@@ -1471,7 +1467,7 @@ public class CharacterControoler : MonoBehaviour {
 		// A range of 0 means the skill needs no area check and starts at once.
 		if (SkillData.SkillDatas[this.skillID, 4] == 0)
 		{
-			this.nextStep = CharacterControoler.MODE.SKILL;
+			this.nextStep = MODE.SKILL;
 		}
 		else if (!this.deadFlg)
 		{
@@ -1479,12 +1475,12 @@ public class CharacterControoler : MonoBehaviour {
 			// hits are read as skill targets.
 			this.AttackCollider.SetActive(false);
 			this.skillCheckFlg = true;
-			this.instanceSkillCollider = (UnityEngine.Object.Instantiate(this.skillCollider, base.gameObject.transform.position, this.skillCollider.transform.rotation) as GameObject);
+			this.instanceSkillCollider = Instantiate(this.skillCollider, base.gameObject.transform.position, this.skillCollider.transform.rotation);
 			this.instanceSkillCollider.transform.parent = base.transform;
 			// Range and forward offset are stored in tenths: 35 gives a radius of 3.5. The offset
 			// is negative local x, which mirrors with the unit's facing.
-			this.instanceSkillCollider.GetComponent<SphereCollider>().radius = (float)SkillData.SkillDatas[this.skillID, 4] / 10f;
-			this.instanceSkillCollider.GetComponent<SphereCollider>().gameObject.transform.localPosition = new Vector3((float)SkillData.SkillDatas[this.skillID, 6] / 10f * -1f, 0f, 0f);
+			this.instanceSkillCollider.GetComponent<SphereCollider>().radius = SkillData.SkillDatas[this.skillID, 4] / 10f;
+			this.instanceSkillCollider.GetComponent<SphereCollider>().gameObject.transform.localPosition = new Vector3(SkillData.SkillDatas[this.skillID, 6] / 10f * -1f, 0f, 0f);
 			base.CancelInvoke("EndSkillCollider");
 			// The probe only exists for about one physics step; if nothing enters it, no skill
 			// target is set.
@@ -1499,7 +1495,7 @@ public class CharacterControoler : MonoBehaviour {
 			this.skillCheckFlg = false;
 			if (this.instanceSkillCollider != null)
 			{
-				UnityEngine.Object.Destroy(this.instanceSkillCollider);
+				Destroy(this.instanceSkillCollider);
 			}
 		}
 	}
@@ -1507,10 +1503,10 @@ public class CharacterControoler : MonoBehaviour {
 	private bool CheckSkillDo()
 	{
 		bool result = false;
-		int roll = UnityEngine.Random.Range(0, 100);
+		int roll = Random.Range(0, 100);
 		// Sleep blocks every skill. skillPar is the percent chance, so 30 fires on 30 of 100
 		// rolls.
-		if (this.nowStats != CharacterControoler.STATS.sheel && (float)this.skillPar > (float)roll)
+		if (this.nowStats != STATS.sheel && this.skillPar > roll)
 		{
 			// Melee-range skills with no area probe need a live target that is not a base.
 			if (SkillData.SkillDatas[this.skillID, 4] == 0 && SkillData.SkillDatas[this.skillID, 1] != 1)
@@ -1551,13 +1547,13 @@ public class CharacterControoler : MonoBehaviour {
 						int atk = this.GetAtk();
 						// Damage kinds 0 and 9 scale Atk by a percentage: Atk 200 with 50 gives
 						// 300. Other kinds use the table value as is.
-						damage = atk + (int)((float)atk * ItemData.ShotAttackDatas[SkillData.SkillDatas[this.skillID, 0], 4] / 100f);
+						damage = atk + (int)(atk * ItemData.ShotAttackDatas[SkillData.SkillDatas[this.skillID, 0], 4] / 100f);
 						break;
 					}
 					case 9:
 					{
-						int atk2 = this.GetAtk();
-						damage = atk2 + (int)((float)atk2 * ItemData.ShotAttackDatas[SkillData.SkillDatas[this.skillID, 0], 4] / 100f);
+						int atk = this.GetAtk();
+						damage = atk + (int)(atk * ItemData.ShotAttackDatas[SkillData.SkillDatas[this.skillID, 0], 4] / 100f);
 						break;
 					}
 					default:
@@ -1571,7 +1567,7 @@ public class CharacterControoler : MonoBehaviour {
 		default:
 		{
 			Vector3 position = new Vector3(base.transform.position.x, base.transform.position.y + 0.5f, base.transform.position.z);
-			GameObject skill = UnityEngine.Object.Instantiate(this.skillObj, position, this.skillObj.transform.rotation);
+			GameObject skill = Instantiate(this.skillObj, position, this.skillObj.transform.rotation);
 			skill.GetComponent<ShotAttacks>().playerFlg = this.playerFlg;
 			skill.GetComponent<ShotAttacks>().charaControoler = this;
 			skill.GetComponent<ShotAttacks>().shotID = SkillData.SkillDatas[this.skillID, 0];
@@ -1588,15 +1584,15 @@ public class CharacterControoler : MonoBehaviour {
 		// After a skill the unit goes back to attacking if it still has a target.
 		if (this.target != null)
 		{
-			this.nextStep = CharacterControoler.MODE.ATTACK;
+			this.nextStep = MODE.ATTACK;
 		}
 		else if (this.deadFlg)
 		{
-			this.nextStep = CharacterControoler.MODE.DEAD;
+			this.nextStep = MODE.DEAD;
 		}
 		else
 		{
-			this.nextStep = CharacterControoler.MODE.WAIT;
+			this.nextStep = MODE.WAIT;
 		}
 	}
 
@@ -1607,14 +1603,14 @@ public class CharacterControoler : MonoBehaviour {
 			// Status and buff timers only tick during the battle step, every 0.1 s.
 			if (GlobalParam.nowStep == GlobalParam.STEP.BATTLE && !this.deadFlg)
 			{
-				if (this.nowStats == CharacterControoler.STATS.poison)
+				if (this.nowStats == STATS.poison)
 				{
 					this.poisonAddTime += this.stateUpDateTime;
 					// Poison deals 5% of MaxHP about once a second, so 1000 MaxHP loses 50 per
 					// tick.
 					if (this.poisonAddTime > 1f)
 					{
-						int damage = (int)((float)this.MaxHP * this.poisonKouka / 100f);
+						int damage = (int)(this.MaxHP * this.poisonKouka / 100f);
 						this.HP -= damage;
 						this.ShowNumberText(damage, 0);
 						if (this.HP < 0)
@@ -1627,7 +1623,7 @@ public class CharacterControoler : MonoBehaviour {
 				bool paramChanged = false;
 				for (int i = 0; i < this.UpParam.Length; i++)
 				{
-					if (this.UpParamTime[i] > 0.0 && (double)Time.time - this.UpParamTime[i] > 0.0)
+					if (this.UpParamTime[i] > 0.0 && Time.time - this.UpParamTime[i] > 0.0)
 					{
 						this.UpParamTime[i] = 0.0;
 						this.UpParam[i] = 0f;
@@ -1636,7 +1632,7 @@ public class CharacterControoler : MonoBehaviour {
 						// ticks.
 						break;
 					}
-					if (this.DownParamTime[i] > 0.0 && (double)Time.time - this.DownParamTime[i] > 0.0)
+					if (this.DownParamTime[i] > 0.0 && Time.time - this.DownParamTime[i] > 0.0)
 					{
 						this.DownParamTime[i] = 0.0;
 						this.DownParam[i] = 0f;
@@ -1648,21 +1644,21 @@ public class CharacterControoler : MonoBehaviour {
 				{
 					this.ShowParamIcon();
 				}
-				if (this.statsChangeTime > 0.0 && (double)Time.time - this.statsChangeTime > 0.0)
+				if (this.statsChangeTime > 0.0 && Time.time - this.statsChangeTime > 0.0)
 				{
 					this.statsChangeTime = 0.0;
-					if (this.nowStats == CharacterControoler.STATS.pararaize)
+					if (this.nowStats == STATS.pararaize)
 					{
 						if (this.target != null)
 						{
-							this.nextStep = CharacterControoler.MODE.ATTACK;
+							this.nextStep = MODE.ATTACK;
 						}
 						else
 						{
-							this.nextStep = CharacterControoler.MODE.MOVE;
+							this.nextStep = MODE.MOVE;
 						}
 					}
-					this.nowStats = CharacterControoler.STATS.none;
+					this.nowStats = STATS.none;
 					// Slot 4 is the status icon, so the HUD needs at least 5 icon slots.
 					if (this.statsIcon[4] != null)
 					{
@@ -1683,14 +1679,14 @@ public class CharacterControoler : MonoBehaviour {
 		}
 		else
 		{
-			UnityEngine.Object.Destroy(this.HPBar);
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(this.HPBar);
+			Destroy(base.gameObject);
 		}
 	}
 
 	private void InstanceItem(int id)
 	{
-		GameObject box = UnityEngine.Object.Instantiate(this.torejarBox, base.transform.position, this.torejarBox.transform.rotation);
+		GameObject box = Instantiate(this.torejarBox, base.transform.position, this.torejarBox.transform.rotation);
 		box.GetComponent<TorejyarBox>().itemID = id;
 		box.GetComponent<TorejyarBox>().InstanceTrejyrBox(true, false);
 	}
@@ -1709,18 +1705,18 @@ public class CharacterControoler : MonoBehaviour {
 			if (this.side == -1 && base.gameObject.transform.position.x < this.homeMovePos)
 			{
 				base.GetComponent<Animator>().PlayInFixedTime("Idle");
-				base.Invoke("SwichMove", UnityEngine.Random.Range(3f, 6.5f));
+				base.Invoke("SwichMove", Random.Range(3f, 6.5f));
 				this.checkHomeMoveFlg = true;
 			}
 			else if (this.side == 1 && base.gameObject.transform.position.x > this.homeMovePos)
 			{
 				base.GetComponent<Animator>().PlayInFixedTime("Idle");
-				base.Invoke("SwichMove", UnityEngine.Random.Range(3f, 6.5f));
+				base.Invoke("SwichMove", Random.Range(3f, 6.5f));
 				this.checkHomeMoveFlg = true;
 			}
 			// This runs every frame while walking, so the step is per frame, not scaled by
 			// deltaTime.
-			base.transform.position = new Vector3(base.transform.position.x + this.moveSpeed * (float)this.side, base.transform.position.y, base.transform.position.z);
+			base.transform.position = new Vector3(base.transform.position.x + this.moveSpeed * this.side, base.transform.position.y, base.transform.position.z);
 		}
 	}
 
@@ -1728,7 +1724,7 @@ public class CharacterControoler : MonoBehaviour {
 	{
 		// Cancelling first keeps a single pending turn.
 		base.CancelInvoke("SwichMove");
-		this.homeMovePos = UnityEngine.Random.Range(this.homePosX[0], this.homePosX[1]);
+		this.homeMovePos = Random.Range(this.homePosX[0], this.homePosX[1]);
 		base.GetComponent<Animator>().PlayInFixedTime("Walk");
 		this.checkHomeMoveFlg = false;
 		if (base.transform.position.x <= this.homeMovePos)
