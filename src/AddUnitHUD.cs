@@ -25,7 +25,7 @@ public class AddUnitHUD : MonoBehaviour
 				UIAnchor anchor = hudRoot.GetComponent<UIAnchor>();
 				if (anchor != null) hudRoot = anchor.gameObject;
 
-				GameObject unitHUD = Instantiate(prefab) as GameObject;
+				GameObject unitHUD = Instantiate(prefab);
 				Transform t = unitHUD.transform;
 				t.parent = hudRoot.transform;
 				t.localPosition = Vector3.zero;

@@ -66,13 +66,13 @@ public class GetItemPlate : MonoBehaviour
             //レアの場合
             if (ItemData.ItemDatas[itemID, 1] >= 4)
             {
-                ((TweenScale)(text.gameObject.GetComponent<TweenScale>())).enabled = true;
+                text.gameObject.GetComponent<TweenScale>().enabled = true;
                 text.gameObject.GetComponent<TweenScale>().PlayForward();
                 Invoke("playSE1", 0.1f);
             }
             else
             {
-                ((TweenScale)(text.gameObject.GetComponent<TweenScale>())).enabled = false;
+                text.gameObject.GetComponent<TweenScale>().enabled = false;
                 // The scale is reset so that a pulse left over from an earlier rare item does not
                 // carry over.
                 text.gameObject.GetComponent<TweenScale>().ResetToBeginning();

@@ -16,7 +16,7 @@ public class ItemColectionWindowControoler : MonoBehaviour {
 		if(icons==null){
 			icons=new ItemIcon[count];
 			for(int i=0;i<count;i++){
-				GameObject obj=(GameObject)Instantiate(itemIcon);
+				GameObject obj=Instantiate(itemIcon);
 				obj.name="ItemIcon"+i;
 				obj.transform.parent=itemGrid.transform;
 				obj.transform.localScale=new Vector3(1,1,1);

@@ -33,7 +33,7 @@ public class ItemWindowControoler : MonoBehaviour {
 		for (int i = 0; i < ItemData.ItemDatas.GetLength (0); i++) {
 			int num = GetState.GetItemData (i);
 			if (ItemData.ItemDatas [i, 2] == itemCategory && num > 0) {
-				GameObject obj = Instantiate (itemButtonPrefab) as GameObject;
+				GameObject obj = Instantiate (itemButtonPrefab);
 				obj.name = "ItemButton" + i;
 				obj.transform.parent = grid.transform;
 				obj.transform.localScale = new Vector3 (1, 1, 1);

@@ -66,7 +66,7 @@ public class ResultController : MonoBehaviour {
 		// Next EXP
 		if(PlayerPrefs.GetInt("CountryLevel") < UnitData.CountryData.GetLength(0)){
 			levelEXPLavel.text = PlayerPrefs.GetInt("CountryEXP")+"/"+nextExp;
-			developBar.value = (float)PlayerPrefs.GetInt("CountryEXP")/(float)nextExp;
+			developBar.value = (float)PlayerPrefs.GetInt("CountryEXP")/nextExp;
 		}else{
 			levelEXPLavel.text = "MAX";
 			developBar.value = 1.0f;
@@ -113,8 +113,8 @@ public class ResultController : MonoBehaviour {
 				denomin += MissionData.MissionDatas[GlobalParam.MissionID,i];
 			}
 		}
-		float denomin2 = (float)GlobalParam.baseState.Length;
-		baseNumLabel.text = ((int)((float)baseCount / denomin2 * 100)).ToString();
+		float denomin2 = GlobalParam.baseState.Length;
+		baseNumLabel.text = ((int)(baseCount / denomin2 * 100)).ToString();
 		destroyNumLabel.text = GlobalParam.killCount.ToString();
 		timeLimit.text = battleView.nowtime.ToString("F0");
 
@@ -123,18 +123,18 @@ public class ResultController : MonoBehaviour {
 			PlayerPrefs.SetInt("LoseCount",0);
 			// Kill share of the mission's summed targets, capped at 1. The denominator starts at
 			// 1, so it is never zero, and -1 entries are skipped.
-			float rank = ((float)GlobalParam.killCount) / ((float)denomin);
+			float rank = ((float)GlobalParam.killCount) / denomin;
 			if(rank > 1.0f){
 				rank = 1.0f;
 			}
 			// The score averages three parts. Example: kill share 1.0 and bases 0.5 give 0.75;
 			// time share 1.0 then gives (0.75+1.0)/2 = 0.875, which is rank A.
-			rank += ((float)baseCount / denomin2);
+			rank += (baseCount / denomin2);
 			rank = rank / 2.0f;
 			// Time score is the share of the time limit left, over 35% of that limit, capped at 1.
 			// Finishing with 35% or more of the limit remaining scores 1. Running over the limit
 			// gives a negative value.
-			float timeLimitPosible = ((float)MissionData.MissionDatas[GlobalParam.MissionID,11]-battleView.nowtime)/((float)MissionData.MissionDatas[GlobalParam.MissionID,11]*0.35f);
+			float timeLimitPosible = (MissionData.MissionDatas[GlobalParam.MissionID,11]-battleView.nowtime)/(MissionData.MissionDatas[GlobalParam.MissionID,11]*0.35f);
 			if(timeLimitPosible > 1.0f){
 				timeLimitPosible = 1.0f;
 			}
@@ -162,25 +162,25 @@ public class ResultController : MonoBehaviour {
 				rankLabel.gradientBottom = rankColor[3];
 				// Each lower rank shrinks the label font from its scene value. The result depends
 				// on Start running once per scene load.
-				rankLabel.fontSize = (int)((float)rankLabel.fontSize*0.8f);
+				rankLabel.fontSize = (int)(rankLabel.fontSize*0.8f);
 				GlobalParam.rank = 4;
 			}else if(rank >= 0.6f){
 				rankLabel.text = "B";
 				rankLabel.gradientTop = rankColor[4];
 				rankLabel.gradientBottom = rankColor[5];
-				rankLabel.fontSize = (int)((float)rankLabel.fontSize*0.7f);
+				rankLabel.fontSize = (int)(rankLabel.fontSize*0.7f);
 				GlobalParam.rank = 3;
 			}else if(rank >= 0.4f){
 				rankLabel.text = "C";
 				rankLabel.gradientTop = rankColor[6];
 				rankLabel.gradientBottom = rankColor[7];
-				rankLabel.fontSize = (int)((float)rankLabel.fontSize*0.6f);
+				rankLabel.fontSize = (int)(rankLabel.fontSize*0.6f);
 				GlobalParam.rank = 2;
 			}else{
 				rankLabel.text = "D";
 				rankLabel.gradientTop = rankColor[8];
 				rankLabel.gradientBottom = rankColor[9];
-				rankLabel.fontSize = (int)((float)rankLabel.fontSize*0.5f);
+				rankLabel.fontSize = (int)(rankLabel.fontSize*0.5f);
 				GlobalParam.rank = 1;
 			}
 
@@ -207,7 +207,7 @@ public class ResultController : MonoBehaviour {
 		}else{
 			soundControoler.SoundPlay(11);
 			rankLabel.text = "-";
-			rankLabel.fontSize = (int)((float)rankLabel.fontSize*0.5f);
+			rankLabel.fontSize = (int)(rankLabel.fontSize*0.5f);
 			rankLabel.GetComponent<TweenScale>().enabled = false;
 			rankLabel.gameObject.SetActive(true);
 			GlobalParam.rank = 1;
@@ -297,7 +297,7 @@ public class ResultController : MonoBehaviour {
 		int count = GlobalParam.getItemCount;
 		int tmpLine = 0;
 		for(int i = 0; i < count; i++){
-			GameObject obj = Instantiate(itemPlate) as GameObject;
+			GameObject obj = Instantiate(itemPlate);
 			obj.transform.parent = ItemGrid.transform;
 
 			obj.transform.localScale = new Vector3(1,1,1);
@@ -400,7 +400,7 @@ public class ResultController : MonoBehaviour {
 		// Next EXP
 		if(PlayerPrefs.GetInt("CountryLevel") < UnitData.CountryData.GetLength(0)){
 			levelEXPLavel.text = tmpDevelopPoint+"/"+nextExp;
-			developBar.value = (float)tmpDevelopPoint/(float)nextExp;
+			developBar.value = (float)tmpDevelopPoint/nextExp;
 		}else{
 			levelEXPLavel.text = "MAX";
 			developBar.value = 1.0f;
@@ -497,7 +497,7 @@ public class ResultController : MonoBehaviour {
 	}
 
 	void ShowGetPointEff(){
-		GameObject obj = Instantiate(starEff,rankLabel.gameObject.transform.position,starEff.transform.rotation) as GameObject;
+		GameObject obj = Instantiate(starEff,rankLabel.gameObject.transform.position,starEff.transform.rotation);
 		obj.transform.parent = this.gameObject.transform.parent;
 		obj.transform.localScale = new Vector3(1,1,1);
 		// The star starts 230 units to the right of the rank label and moves back toward its spawn

@@ -60,7 +60,7 @@ public class ShotAttacks : MonoBehaviour {
 	void OnTriggerEnter(Collider other){
 		if(GlobalParam.nowStep==GlobalParam.STEP.BATTLE&&HitCheck(other)){
 			if(ItemData.ShotAttackDatas[shotID,0]==2){
-				GameObject wide=(GameObject)Instantiate(wideRangeObj,transform.position,wideRangeObj.transform.rotation);
+				GameObject wide=Instantiate(wideRangeObj,transform.position,wideRangeObj.transform.rotation);
 				wide.GetComponent<WideRangeAttack>().playerFlg=playerFlg;
 				wide.GetComponent<WideRangeAttack>().charaControoler=charaControoler;
 				wide.GetComponent<WideRangeAttack>().shotID=shotID;

@@ -114,7 +114,7 @@ public class SrchControoler : MonoBehaviour {
 		// The prefab name is "ch" plus the value in column 0 padded to three digits, e.g. 7
 		// becomes "ch007".
 		obj = Resources.Load ("ch" + UnitData.UnitDatas[id,0].ToString ("D3")) as GameObject; 
-		instanceObj = Instantiate (obj, srchUnitObj.transform.position, srchUnitObj.transform.rotation) as GameObject;
+		instanceObj = Instantiate (obj, srchUnitObj.transform.position, srchUnitObj.transform.rotation);
 		// The controller is switched off so the model only stands on display.
 		instanceObj.GetComponent<CharacterControoler>().enabled = false;
 		instanceObj.transform.localScale *= 3.0f;

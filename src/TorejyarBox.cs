@@ -40,7 +40,7 @@ public class TorejyarBox : MonoBehaviour
 	private void OpenTorejar ()
 	{
         gameObject.GetComponent<MeshRenderer>().material = torejyarMaterial [dropRearity + 2];
-		itemObj = (GameObject)Instantiate (getItemIcon, transform.position, getItemIcon.transform.rotation);
+		itemObj = Instantiate (getItemIcon, transform.position, getItemIcon.transform.rotation);
 		itemObj.GetComponent<DropItemMove> ().itemID = itemID;
 		itemObj.GetComponent<DropItemMove> ().dropFlg = dropFlg;
 		itemObj.GetComponent<DropItemMove> ().notDestroyFlg = notDestroyFlg;
@@ -52,7 +52,7 @@ public class TorejyarBox : MonoBehaviour
 		battleView.ShowGetItem (itemID);
 			
 		if(itemID==10000){
-			GameObject goldeff=(GameObject)Instantiate(goldEff,transform.position,goldEff.transform.rotation);
+			GameObject goldeff=Instantiate(goldEff,transform.position,goldEff.transform.rotation);
 			goldeff.GetComponent<ParticleSystem>().maxParticles=10;
 			// Gold scales with mission: MissionID 3 gives 200 + 30 = 230.
 			GlobalParam.getGold+=200+GlobalParam.MissionID*10;

@@ -24,8 +24,8 @@ public class UnitLevelUPWindow : MonoBehaviour {
 		unitID = _unitID;
 		// The text labels come in before/after pairs, so each status array holds half as many
 		// entries as there are labels.
-		int[] befStatus = new int[(int)(text.Length / 2)];
-		int[] afterStatus = new int[(int)(text.Length / 2)];
+		int[] befStatus = new int[text.Length / 2];
+		int[] afterStatus = new int[text.Length / 2];
 
 		if (GlobalParam.langage == 0) {
 			titleText.text = "[772200]" + UnitData.UnitNameJp [_unitID] + "[-]";
