@@ -112,8 +112,6 @@ public class ArratWindow : MonoBehaviour {
 	{
 		// Gold is (L+1)*1000 + L*L*100 for country level L. Level 3 gives 4000 + 900 = 4900, and
 		// an unsaved level reads as 0, giving 1000.
-		int addGold=(PlayerPrefs.GetInt("CountryLevel")+1)*1000+PlayerPrefs.GetInt("CountryLevel")*PlayerPrefs.GetInt("CountryLevel")*100;
-
-		return addGold;
+		return (PlayerPrefs.GetInt("CountryLevel")+1)*1000+PlayerPrefs.GetInt("CountryLevel")*PlayerPrefs.GetInt("CountryLevel")*100;
 	}
 }

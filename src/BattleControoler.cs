@@ -46,7 +46,7 @@ public class BattleControoler : MonoBehaviour {
 			// The last base never gets a safe base; each earlier one has a 1 in 4 chance, since
 			// Random.Range with ints excludes its upper bound of 4.
 			for(int i=0;i<GlobalParam.baseState.Length-1;i++){
-				int count=Random.Range(0,2+2);
+				int count=Random.Range(0,4);
 				if(count==0)safeBaseObj[i].SetActive(true); 
 			}
 		}

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// The player's saved units, party and items, kept in PlayerPrefs. A unit is owned when its
 /// "unitLevel"+ID is above 0. Its two equipment slots are "UnitItem"+ID+"_0"/"_1" (-1 empty; an
 /// unset key reads 0, as in UnitGenerate). The party slots are "AdventureMenber"+slot (-1 or
-/// unset: empty) and the item stock is "HaveItem"+itemID; the original files name neither key.
+/// unset: empty) and the item stock is "HaveItem"+itemID.
 /// </summary>
 public static class GetState {
 

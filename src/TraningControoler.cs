@@ -15,7 +15,7 @@ public class TraningControoler : MonoBehaviour {
 	public void OpenLvelUpWindow(int _unitID){
 		unitID = _unitID;
 		// This local holds the unit level and nothing reads it.
-		int haveGold = PlayerPrefs.GetInt ("unitLevel" + unitID);
+		int unitLevel = PlayerPrefs.GetInt ("unitLevel" + unitID);
 		int needGold = GetLevelUpNeedGold ();
 		text.gameObject.GetComponent<TypewriterEffect> ().Finish();
 		if (GlobalParam.langage == 0) {
@@ -109,8 +109,7 @@ public class TraningControoler : MonoBehaviour {
 
 	public int GetLevelUpNeedGold(){
 		// Multiplying by 0 means training always costs 0 gold.
-		int goldNum = PlayerPrefs.GetInt ("unitLevel" + unitID) * PlayerPrefs.GetInt ("unitLevel" + unitID) * 0;
-		return goldNum;
+		return PlayerPrefs.GetInt ("unitLevel" + unitID) * PlayerPrefs.GetInt ("unitLevel" + unitID) * 0;
 	}
 	public void CloseWindow(){
 		gameObject.SetActive (false);

@@ -97,7 +97,7 @@ public class UnitDetealWindow : MonoBehaviour {
 		QuiteItemShow ();
 		// The bar fills as the unit's EXP over the EXP needed at its current level, found by
 		// indexing UnitNeedEXP with the level.
-		expBar.value =(float)PlayerPrefs.GetInt("UnitEXP" + unitID) / (float)UnitData.UnitNeedEXP[PlayerPrefs.GetInt("unitLevel" + unitID),0];
+		expBar.value =(float)PlayerPrefs.GetInt("UnitEXP" + unitID) / UnitData.UnitNeedEXP[PlayerPrefs.GetInt("unitLevel" + unitID),0];
 
 		if (GlobalParam.langage == 0) {
 			nameText.text = UnitData.UnitNameJp [unitID];
@@ -156,7 +156,7 @@ public class UnitDetealWindow : MonoBehaviour {
 		//攻撃間隔を秒数に変換
 		if (GlobalParam.langage == 0) {
 			// Unit 20 shows a dash instead of an attack interval.
-			if (unitID == 20) {
+			if (unitID == GlobalParam.playerBossUnitID) {
 				unitChargeTime.text = "ー";
 			} else {
 				// State[5] is in tenths of a second; 25 shows as "2.5".
@@ -185,7 +185,7 @@ public class UnitDetealWindow : MonoBehaviour {
 					
 			}
 		} else {
-			if (unitID == 20) {
+			if (unitID == GlobalParam.playerBossUnitID) {
 				unitChargeTime.text = "ー";
 			} else {
 				unitChargeTime.text = (state [5] * 0.1f).ToString ("f1") + "sec.";
@@ -250,9 +250,9 @@ public class UnitDetealWindow : MonoBehaviour {
 		// Hire and sortie views place the model at the second anchor; every other view uses the
 		// first.
 		if (ShowType != 4 && ShowType != 3) {
-			instanceObj = Instantiate (obj, unitObjPos [0].transform.position, unitObjPos [0].transform.rotation) as GameObject;
+			instanceObj = Instantiate (obj, unitObjPos [0].transform.position, unitObjPos [0].transform.rotation);
 		} else {
-			instanceObj = Instantiate (obj, unitObjPos [1].transform.position, unitObjPos [1].transform.rotation) as GameObject;
+			instanceObj = Instantiate (obj, unitObjPos [1].transform.position, unitObjPos [1].transform.rotation);
 		}
 		instanceObj.GetComponent<CharacterControoler>().enabled = false;
 		instanceObj.transform.localScale *= 2.5f;
@@ -301,12 +301,12 @@ public class UnitDetealWindow : MonoBehaviour {
 		// The old item goes back to stock before the new one is set. Weapons (kind 6) change
 		// goldPlus by their column 1 value, taken off for the item removed and added for the item
 		// equipped.
-		int[] helmetData = GetState.GetUnitQuietItem (unitID);
-		if (helmetData [itemPos] != -1) {
-			GetState.SetItemData(helmetData [itemPos],1);
-			if (ItemData.ItemDatas [helmetData [itemPos], 0] == 6) {
+		int[] quiteItem = GetState.GetUnitQuietItem (unitID);
+		if (quiteItem [itemPos] != -1) {
+			GetState.SetItemData(quiteItem [itemPos],1);
+			if (ItemData.ItemDatas [quiteItem [itemPos], 0] == 6) {
 				//武器だったら金を減らす
-				GlobalParam.goldPlus -= ItemData.ItemDatas [helmetData [itemPos], 1];
+				GlobalParam.goldPlus -= ItemData.ItemDatas [quiteItem [itemPos], 1];
 			}
 
 		}
@@ -606,8 +606,7 @@ public class UnitDetealWindow : MonoBehaviour {
 
 	public int GetLevelUpNeedGold(){
 		// Cost is level squared times 100; going up from level 3 costs 900.
-		int goldNum = PlayerPrefs.GetInt ("unitLevel" + unitID) * PlayerPrefs.GetInt ("unitLevel" + unitID) * 100;
-		return goldNum;
+		return PlayerPrefs.GetInt ("unitLevel" + unitID) * PlayerPrefs.GetInt ("unitLevel" + unitID) * 100;
 	}
 
 	void HideLevelUP(){

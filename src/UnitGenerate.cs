@@ -51,7 +51,7 @@ public class UnitGenerate : MonoBehaviour {
 	public Color[] costColor;
 	public GameObject[] tyutorealHand;
 	void Start () {
-		startMemberID=GetState.GetStartMember(6);
+		startMemberID=GetState.GetStartMember(GlobalParam.playerPartyNum);
 		playerObj=new GameObject[startMemberID.Length];
 		int rarity=1;
 		for(int i=0;i<startMemberID.Length;i++){
@@ -151,10 +151,10 @@ public class UnitGenerate : MonoBehaviour {
 			);
 		GameObject _targetObj=Resources.Load("ch"+ UnitData.UnitDatas[_farstEnemyID,0].ToString("D3"))as GameObject;
 		GameObject _unit=null;
-		_unit=(GameObject)Instantiate(_targetObj,_farstStartPos,_targetObj.transform.rotation);
+		_unit=Instantiate(_targetObj,_farstStartPos,_targetObj.transform.rotation);
 		_unit.GetComponent<CharacterControoler>().unitID=_farstEnemyID;
 		GameObject _HPbar=null;
-		_HPbar=(GameObject)Instantiate(HPbar[1]);
+		_HPbar=Instantiate(HPbar[1]);
 		_HPbar.transform.parent=HPpanel.transform;
 		_HPbar.transform.localScale=new Vector3(1,1,1);
 		_HPbar.GetComponent<UnitHUD>().target=_unit.transform;
@@ -213,7 +213,6 @@ public class UnitGenerate : MonoBehaviour {
 	}
 
 	Vector3 GeneratePos(){
-		Vector3 GeneratePos;
 		float posx=Random.Range(XPosLimit[0],XPosLimit[1]);
 		float posy=Random.Range(YPosLimit[0],YPosLimit[1]);
 		float posz=Random.Range(ZPosLimit[0],ZPosLimit[1]);
@@ -223,8 +222,7 @@ public class UnitGenerate : MonoBehaviour {
 			// configured position.
 			posx=Random.Range(GetComponent<BattleControoler>().wavePos[waveCount],GetComponent<BattleControoler>().wavePos[waveCount]+4);
 		}
-		GeneratePos=new Vector3(posx,posy,posz);
-		return GeneratePos;
+		return new Vector3(posx,posy,posz);
 	}
 
 	public	void UnitObjGenerate(int objID, bool playerFlg, Vector3 pos,bool boosFlg){
@@ -279,12 +277,12 @@ public class UnitGenerate : MonoBehaviour {
 				if(boosFlg){
 					//ボス処理・・・現在PlayerPrefsのIDを利用
 					GameObject _targetObj=Resources.Load("ch"+ UnitData.UnitDatas[PlayerPrefs.GetInt("PlayerUnitID"),0].ToString("D3"))as GameObject;
-					target=(GameObject) Instantiate (_targetObj,pos, _targetObj.transform.rotation);
+					target=Instantiate (_targetObj,pos, _targetObj.transform.rotation);
 					target.GetComponent<CharacterControoler>().unitID=PlayerPrefs.GetInt("PlayerUnitID");
 					target.GetComponent<CharacterControoler>().unitType=1;
 				}else{
 					
-					target=(GameObject) Instantiate (playerObj [objID],pos,playerObj [objID].transform.rotation);
+					target=Instantiate (playerObj [objID],pos,playerObj [objID].transform.rotation);
 					// The unit's stock counter drops even when deploying costs resources.
 					GlobalParam.addUnitNum[objID]--;
 
@@ -309,18 +307,18 @@ public class UnitGenerate : MonoBehaviour {
 					// is a slot index.
 					target.GetComponent<CharacterControoler>().unitID=startMemberID[objID];
 				}
-				_HPbar=(GameObject) Instantiate (HPbar[0]);
+				_HPbar=Instantiate (HPbar[0]);
 			}else{
 				//エネミーサイド出現　ここでのIDはリスト内ID
 				if(boosFlg){
 					//ボス処理
 					GameObject _targetObj=Resources.Load("ch"+ UnitData.UnitDatas[MissionData.MissionDatas[GlobalParam.MissionID,6],0].ToString("D3"))as GameObject;
-					target=(GameObject) Instantiate (_targetObj,pos,_targetObj.transform.rotation);
+					target=Instantiate (_targetObj,pos,_targetObj.transform.rotation);
 					target.GetComponent<CharacterControoler>().unitID=MissionData.MissionDatas[GlobalParam.MissionID,6];
 					target.GetComponent<CharacterControoler>().unitType=1;
 				}else{
 					
-					target=(GameObject) Instantiate (enemyObj [objID],pos,enemyObj [objID].transform.rotation);
+					target=Instantiate (enemyObj [objID],pos,enemyObj [objID].transform.rotation);
 					// For enemies objID is the slot in the mission's encounter list, so the real
 					// unit ID is read from column objID*3.
 					target.GetComponent<CharacterControoler>().unitID=MissionData.EnemyEncountData[GlobalParam.MissionID,objID*3];
@@ -328,7 +326,7 @@ public class UnitGenerate : MonoBehaviour {
 					GlobalParam.nowEnemyTotalCost+= UnitData.UnitDatas[MissionData.EnemyEncountData[GlobalParam.MissionID,objID*3],16];
 				}
 			
-				_HPbar=(GameObject) Instantiate (HPbar[1]);
+				_HPbar=Instantiate (HPbar[1]);
 				GlobalParam.nowEnemyNum++;
 			}
 			if(boosFlg){
@@ -577,14 +575,12 @@ public class UnitGenerate : MonoBehaviour {
 	}
 
 	Vector3 PlayerGeneratePos(){
-		Vector3 GeneratePos;
 		// Player units appear within 1 unit either side of the first battle point on x.
 		float posx=Random.Range(GetComponent<BattleControoler>().battlePoint[0]-1f, GetComponent<BattleControoler>().battlePoint[0]+1);
 		float posy=Random.Range(YPosLimit[0],YPosLimit[1]);
 		float posz=Random.Range(ZPosLimit[0],ZPosLimit[1]);
 		
-		GeneratePos=new Vector3(posx,posy,posz);
-		return GeneratePos;
+		return new Vector3(posx,posy,posz);
 		
 	}
 	IEnumerator EnemyGenerate0(){		

@@ -59,7 +59,7 @@ public class UnitPlate : MonoBehaviour {
 		listIndex = _listIndex;
 		memberDataIndex = _memberDataIndex;
 		unitID = GetState.unitDataList [memberDataIndex].ID;
-		int[] a = GetState.GetUnitStatsu (true , unitID);
+		int[] state = GetState.GetUnitStatsu (true , unitID);
 		charaSprite.spriteName = "Unit_" + UnitData.UnitDatas [unitID, 0];
 		defaltPos = gameObject.transform.position;
 		// Grade (column 16) is 1-based, so grade 1 uses colour index 0. A grade of 0 or one larger
@@ -78,20 +78,20 @@ public class UnitPlate : MonoBehaviour {
 		//レアリティ文字色を転送！
 		posLabel.effectColor = typeColor2[UnitData.UnitDatas [unitID, 16]-1];
 
-		paramText [0].text = a [0].ToString ();
-		paramText [1].text = a [1].ToString ();
-		paramText [2].text = a [2].ToString ();
+		paramText [0].text = state [0].ToString ();
+		paramText [1].text = state [1].ToString ();
+		paramText [2].text = state [2].ToString ();
 		LevelText.text = PlayerPrefs.GetInt ("unitLevel" + unitID).ToString ();
 
 		// A higher value gives a better rank: 41 or more gives S, 36 to 40 gives A, and 25 or less
 		// gives D.
-		if (a[3] > 40) {
+		if (state[3] > 40) {
 			paramText [3].text = "S";
-		} else if (a[3] > 35) {
+		} else if (state[3] > 35) {
 			paramText [3].text = "A";
-		} else if (a[3] > 30) {
+		} else if (state[3] > 30) {
 			paramText [3].text = "B";
-		} else if (a[3] > 25) {
+		} else if (state[3] > 25) {
 			paramText [3].text = "C";
 		} else {
 			paramText [3].text = "D";
@@ -100,13 +100,13 @@ public class UnitPlate : MonoBehaviour {
 
 		// A lower value gives a better rank: 14 gives S, 18 gives A, 20 gives B, and 25 or more
 		// gives D.
-		if (a[4] < 15) {
+		if (state[4] < 15) {
 			paramText [4].text = "S";
-		} else if (a[4] < 19) {
+		} else if (state[4] < 19) {
 			paramText [4].text = "A";
-		} else if (a[4] < 21) {
+		} else if (state[4] < 21) {
 			paramText [4].text = "B";
-		} else if (a[4] < 25) {
+		} else if (state[4] < 25) {
 			paramText [4].text = "C";
 		} else {
 			paramText [4].text = "D";
@@ -114,13 +114,13 @@ public class UnitPlate : MonoBehaviour {
 
 		// -1 means the unit has no such value. Otherwise the value is in tenths of a second, so 25
 		// shows as "2.5".
-		if (a [5] == -1) {
+		if (state [5] == -1) {
 			paramText [5].text = "-"; 
 		} else {
 			if(GlobalParam.langage == 0){
-				paramText [5].text = (a[5] * 0.1f).ToString ("f1") + "秒"; 
+				paramText [5].text = (state[5] * 0.1f).ToString ("f1") + "秒"; 
 			}else{
-				paramText [5].text = (a[5] * 0.1f).ToString ("f1") +" sec."; 
+				paramText [5].text = (state[5] * 0.1f).ToString ("f1") +" sec."; 
 			}
 
 		}
@@ -176,7 +176,7 @@ public class UnitPlate : MonoBehaviour {
 		if (unitDetealType == 3) {
 			// Party 6 is read here, and -1 marks an empty slot. The mark shows if the unit fills
 			// any slot.
-			int[] menberList = GetState.GetStartMember (6);
+			int[] menberList = GetState.GetStartMember (GlobalParam.playerPartyNum);
 			for (int i = 0; i < menberList.Length; i++) {
 				if (menberList [i] != -1) {
 					if (menberList [i] == unitID) {
@@ -380,8 +380,7 @@ public class UnitPlate : MonoBehaviour {
 	public int GetLevelUpNeedGold (){
 		// The cost is the table value for the current level plus level × grade² × 10. For example,
 		// level 3 at grade 2 adds 120 to the table value.
-		int needGold = UnitData.UnitNeedEXP [PlayerPrefs.GetInt ("unitLevel" + unitID) , 1] + (int)(PlayerPrefs.GetInt ("unitLevel" + unitID) * UnitData.UnitDatas [unitID , 16] * UnitData.UnitDatas [unitID , 16] * 10f);
-		return needGold;
+		return UnitData.UnitNeedEXP [PlayerPrefs.GetInt ("unitLevel" + unitID) , 1] + (int)(PlayerPrefs.GetInt ("unitLevel" + unitID) * UnitData.UnitDatas [unitID , 16] * UnitData.UnitDatas [unitID , 16] * 10f);
 	}
 
 	//スクロールする際のUpDate関数	

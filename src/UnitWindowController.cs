@@ -322,19 +322,18 @@ public class UnitWindowController : MonoBehaviour {
 	public GameObject unitDetealLightPosObj;
 	public MenberCheckWindowControoler menberCheckWindowControoler;
 	private void InstansePlate(int listIndex, int index){
-		GameObject UnitPlate = Instantiate (generatePlate) as GameObject;
-		UnitPlate.transform.parent = Grid [index].transform;
-		UnitPlate.transform.localScale = new Vector3(1, 1, 1);
+		GameObject plateObj = Instantiate (generatePlate);
+		plateObj.transform.parent = Grid [index].transform;
+		plateObj.transform.localScale = new Vector3(1, 1, 1);
 
-		UnitPlate.GetComponent<UnitPlate> ().pos = unitDetealLightPosObj;
+		plateObj.GetComponent<UnitPlate> ().pos = unitDetealLightPosObj;
 
 		// Plates stack downward from the start plate, one margin apart, using the per-grid
 		// counter.
 		Vector3 posVec = new Vector3(startPlate[index].transform.position.x, (startPlate[index].transform.position.y) - (instanceCount[index] * margin),startPlate[index].transform.position.z);
-		UnitPlate.transform.position = posVec;
+		plateObj.transform.position = posVec;
 
 		int _index = index;
-		int _listIndex = listIndex;
 
 		// The plate mode passed on is 2 for joining into a party with open slots, 3 for the
 		// soldier list (which also gets the training controller), and otherwise the grid index.
@@ -342,17 +341,17 @@ public class UnitWindowController : MonoBehaviour {
 			_index = 2;
 		} else if(type == 2){
 			_index = 3;
-			UnitPlate.GetComponent<UnitPlate>().traningControoler = traningControoler;
+			plateObj.GetComponent<UnitPlate>().traningControoler = traningControoler;
 		}  	
-		UnitPlate.GetComponent<UnitPlate> ().InstancePlate (listIndex, _listIndex, _index);
-		UnitPlate.GetComponent<UnitPlate> ().detealWindow = detealWindow.GetComponent<UnitDetealWindow> ();
-		UnitPlate.GetComponent<UnitPlate> ().unitWindowControoler = this;
-		UnitPlate.GetComponent<UnitPlate> ().posIndex = instancePlateCount;
-		UnitPlate.GetComponent<UnitPlate> ().startPlate = startPlate[index];
-		UnitPlate.GetComponent<UnitPlate> ().jugeButtonControoler = jugeControoler;
+		plateObj.GetComponent<UnitPlate> ().InstancePlate (listIndex, listIndex, _index);
+		plateObj.GetComponent<UnitPlate> ().detealWindow = detealWindow.GetComponent<UnitDetealWindow> ();
+		plateObj.GetComponent<UnitPlate> ().unitWindowControoler = this;
+		plateObj.GetComponent<UnitPlate> ().posIndex = instancePlateCount;
+		plateObj.GetComponent<UnitPlate> ().startPlate = startPlate[index];
+		plateObj.GetComponent<UnitPlate> ().jugeButtonControoler = jugeControoler;
 		// Only list-side plates run the update coroutine; deploy-member plates do not.
 		if (index != 0){
-			UnitPlate.GetComponent<UnitPlate> ().StartUpDateCoroutine();
+			plateObj.GetComponent<UnitPlate> ().StartUpDateCoroutine();
 		}
 		instancePlateCount ++;
 		instanceCount [index] ++;
