@@ -258,9 +258,7 @@ public class GetDoropItem : MonoBehaviour
     {
         // The gold amount is fixed at 1, and the banner text calls this too, so both show the same
         // value.
-        int gold = 1;
-
-        return gold;
+        return 1;
 
     }
 
